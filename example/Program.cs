@@ -1,0 +1,48 @@
+using System;
+using System.Globalization;
+using UnityEngine;
+
+/// <summary>
+/// Plays the Unity player's part: loads scene 0, runs frames of 1/60 s and turns the commands read
+/// from standard input into time, clicks, keys and axes.
+/// </summary>
+public static class Program
+{
+	const float Step = 1f / 60f;
+
+	static float Number(string text) { return float.Parse(text, CultureInfo.InvariantCulture); }
+
+	public static void Main()
+	{
+		Host.Output = Console.WriteLine;
+		Host.Start(Scenes.Build, 0);
+		Host.Frame(Step);
+		string line;
+		while (!Host.QuitRequested && (line = Console.ReadLine()) != null)
+		{
+			string[] words = line.Trim().Split(' ', StringSplitOptions.RemoveEmptyEntries);
+			if (words.Length == 0) continue;
+			try
+			{
+				switch (words[0])
+				{
+				case "wait": Host.Run(Number(words[1]), Step); break;
+				case "click": Host.Click(Number(words[1]), Number(words[2])); Host.Frame(Step); break;
+				case "key": Host.Press(Key(words[1])); Host.Frame(Step); break;
+				case "hold": Host.Hold(Key(words[1])); Host.Frame(Step); break;
+				case "release": Host.Release(Key(words[1])); Host.Frame(Step); break;
+				case "axis": Host.SetAxis(words[1], Number(words[2])); break;
+				case "screen": foreach (Host.Drawn d in Host.LastGUI) Console.WriteLine("  " + d); break;
+				case "quit": return;
+				default: Console.WriteLine("Unknown command: " + words[0]); break;
+				}
+			}
+			catch (Exception e) when (e is FormatException || e is IndexOutOfRangeException || e is ArgumentException)
+			{
+				Console.WriteLine("Bad command: " + line);
+			}
+		}
+	}
+
+	static KeyCode Key(string name) { return (KeyCode)Enum.Parse(typeof(KeyCode), name, true); }
+}

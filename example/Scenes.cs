@@ -1,0 +1,142 @@
+using System;
+using System.Reflection;
+using UnityEngine;
+
+/// <summary>
+/// Builds each scene from the game's own components, as the Unity player loads them: scene 0 is
+/// the main menu, scenes 1 to 10 are the levels. Textures are blank placeholders named after the
+/// fields they fill.
+/// </summary>
+public static class Scenes
+{
+	public static readonly int[] LevelDeer = { 2, 3, 4, 8, 10, 12, 14, 16, 18, 20 };
+
+	static GUISkin skin;
+
+	public static void Build(int level)
+	{
+		skin = new GUISkin { name = "Skin", customStyles = new GUIStyle[40] };
+		for (int i = 0; i < skin.customStyles.Length; i++) skin.customStyles[i] = new GUIStyle { name = i.ToString() };
+		if (level == 0) BuildMenu();
+		else BuildLevel(level);
+	}
+
+	/// <summary>Sets every unset public texture and skin field of a script, as the inspector does.</summary>
+	public static T Fill<T>(T script) where T : Component
+	{
+		foreach (FieldInfo f in script.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public))
+		{
+			if (f.GetValue(script) != null) continue;
+			if (f.FieldType == typeof(Texture) || f.FieldType == typeof(Texture2D)) f.SetValue(script, new Texture2D { name = f.Name });
+			else if (f.FieldType == typeof(GUISkin)) f.SetValue(script, skin);
+		}
+		return script;
+	}
+
+	static T Add<T>(string objectName) where T : Component
+	{
+		return Fill(new GameObject(objectName).AddComponent<T>());
+	}
+
+	static GameObject Child(GameObject parent, string name, Vector3 localPosition)
+	{
+		var go = new GameObject(name);
+		go.transform.parent = parent.transform;
+		go.transform.localPosition = localPosition;
+		return go;
+	}
+
+	static void BuildMenu()
+	{
+		var menuObject = new GameObject("Menu");
+		menuObject.AddComponent<AudioSource>();
+		var menu = Fill(menuObject.AddComponent<Menucomplete>());
+		menu.play = new GUIStyle { name = "play" };
+		menu.music = menuObject.GetComponent<AudioSource>();
+
+		var buttons = new GameObject("Buttons");
+		buttons.SetActive(false);
+		var db = Add<DB>("DB");
+		db.DefaultLoad = "1";
+		db.DefaultPause = "1";
+		db.DefaultGameOver = "1";
+		db.DefaultLevelClear = "1";
+		db.DefaultReward = "6";
+		db.buttonsObject = buttons;
+
+		var ads = Add<AdCallerScript>("AdCallerObject");
+		ads.launchAd = true;
+		ads.displayBanner = true;
+		ads.intendedAdPosition = GoogleMobileAds.Api.AdPosition.Bottom;
+
+		Add<GoogleAnalyticsV3>("GAv3");
+		Add<ReportResults>("ReportResults");
+		var camera = new GameObject("Main Camera");
+		camera.AddComponent<Camera>();
+		camera.AddComponent<AudioListener>();
+		camera.AddComponent<SoundManagerScript>();
+	}
+
+	static void BuildLevel(int level)
+	{
+		Add<GamePlayScript>("GamePlayObject");
+
+		var player = new GameObject("Player") { tag = "Player" };
+		var normalCamera = Child(player, "NormalCamera", new Vector3(0f, 1.6f, 0f)).AddComponent<Camera>();
+		var bulletGun = Child(normalCamera.gameObject, "Player Bullet Gun", Vector3.zero);
+		bulletGun.tag = "Player_Bullet_Gun";
+		bulletGun.AddComponent<AudioListener>();
+		Child(normalCamera.gameObject, "Gun", new Vector3(0.2f, -0.2f, 0.5f)).AddComponent<Gun>();
+		player.AddComponent<GunHanddle>();
+		var input = Fill(player.AddComponent<FPSInputController>());
+		input.NormalCamera = normalCamera;
+		input.touchMove = player.AddComponent<TouchScreenVal>();
+		input.touchAim = player.AddComponent<TouchScreenVal>();
+		input.touchShoot = player.AddComponent<TouchScreenVal>();
+		input.touchZoom = player.AddComponent<TouchScreenVal>();
+
+		Add<Score>("Score-Script");
+		Add<AdCallerScript>("AdCallerObject");
+
+		string number = level == 1 ? string.Empty : (level - 1).ToString();
+		var gameOverCamera = new GameObject("GameOverCamera");
+		gameOverCamera.AddComponent<Camera>();
+		var timer = Fill((MonoBehaviour)new GameObject("Timer").AddComponent(Type.GetType("TimerClass" + number + ", Assembly-CSharp")));
+		timer.GetType().GetField("player").SetValue(timer, player);
+		timer.GetType().GetField("cam").SetValue(timer, gameOverCamera);
+		var panel = new GameObject("ScorePanel");
+		var disable = new GameObject("ButtonDisable").AddComponent(Type.GetType("ButtonDisable" + number + ", Assembly-CSharp"));
+		disable.GetType().GetField("ScoreDisable").SetValue(disable, panel);
+
+		Add<GoogleAnalyticsV3>("GAv3");
+		Add<ReportResults>("ReportResults");
+		var sound = new GameObject("Sound");
+		sound.AddComponent<AudioListener>();
+		sound.AddComponent<SoundManagerScript>();
+
+		var arrow = Add<ArrowDirection>("Arrow");
+		arrow.rotationSpeed = 2f;
+		arrow.target = new Transform[3];
+		for (int i = 0; i < arrow.target.Length; i++)
+		{
+			arrow.target[i] = new GameObject("Objective" + i).transform;
+			arrow.target[i].position = new Vector3(50f * (i - 1), 0f, 80f);
+		}
+
+		for (int i = 0; i < LevelDeer[level - 1]; i++)
+		{
+			float angle = i * 2f * (float)Math.PI / LevelDeer[level - 1];
+			var deer = new GameObject("Deer" + i);
+			deer.transform.position = new Vector3(40f * (float)Math.Sin(angle), 0f, 40f * (float)Math.Cos(angle));
+			var animation = deer.AddComponent<Animation>();
+			foreach (string clip in new[] { "Run", "death", "soldierHitRight" }) animation.AddClip(new AnimationClip { name = clip }, clip);
+			var status = deer.AddComponent<StatusSniper>();
+			status.deadbody = new GameObject[0];
+			status.bodyShotCash = 100;
+			status.headShotCash = 200;
+			deer.AddComponent<Hit_Body>().RootObject = deer;
+			var enemy = deer.AddComponent<Enemy>();
+			enemy.Myself = deer.transform;
+		}
+	}
+}

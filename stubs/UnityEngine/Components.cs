@@ -1,0 +1,67 @@
+// Stand-in for the Unity engine: audio, animation, camera and navigation components. Nothing is
+// heard or rendered; what plays is written to the host's log.
+using System.Collections;
+using System.Collections.Generic;
+
+namespace UnityEngine
+{
+	public enum PlayMode { StopSameLayer, StopAll }
+
+	public class AudioClip : Object { }
+
+	public class AnimationClip : Object { }
+
+	public class AudioSource : Behaviour
+	{
+		public float pitch = 1f;
+
+		public void PlayOneShot(AudioClip clip)
+		{
+			Host.Print("Audio: " + gameObject.name + " plays " + (clip ? clip.name : "nothing") + " at pitch " + pitch.ToString("0.###"));
+		}
+	}
+
+	public class AudioListener : Behaviour
+	{
+		public static float volume = 1f;
+	}
+
+	public class Camera : Behaviour
+	{
+		public float fieldOfView = 60f;
+	}
+
+	public class AnimationState
+	{
+		public string name;
+		public float speed = 1f;
+		public bool enabled;
+	}
+
+	public class Animation : Behaviour, IEnumerable
+	{
+		readonly List<AnimationState> states = new List<AnimationState>();
+
+		public void AddClip(AnimationClip clip, string newName) { states.Add(new AnimationState { name = newName }); }
+
+		public bool Play(string animation) { return Play(animation, PlayMode.StopSameLayer); }
+
+		public bool Play(string animation, PlayMode mode)
+		{
+			AnimationState found = states.Find(s => s.name == animation);
+			if (found == null) return false;
+			foreach (AnimationState s in states) s.enabled = s == found;
+			return true;
+		}
+
+		public void CrossFade(string animation, float fadeLength) { Play(animation); }
+
+		public bool IsPlaying(string animation) { return states.Exists(s => s.name == animation && s.enabled); }
+
+		public IEnumerator GetEnumerator() { return states.GetEnumerator(); }
+	}
+
+	public class NavMeshAgent : Behaviour
+	{
+	}
+}
