@@ -28,6 +28,7 @@ public static class Program
 				{
 				case "wait": Host.Run(Number(words[1]), Step); break;
 				case "click": Host.Click(Number(words[1]), Number(words[2])); Host.Frame(Step); break;
+				case "drag": Drag(Number(words[1]), Number(words[2]), Number(words[3]), Number(words[4])); break;
 				case "key": Host.Press(Key(words[1])); Host.Frame(Step); break;
 				case "hold": Host.Hold(Key(words[1])); Host.Frame(Step); break;
 				case "release": Host.Release(Key(words[1])); Host.Frame(Step); break;
@@ -42,6 +43,18 @@ public static class Program
 				Console.WriteLine("Bad command: " + line);
 			}
 		}
+	}
+
+	/// <summary>Holds the mouse from one point to the other over ten frames, then lets it go.</summary>
+	static void Drag(float x1, float y1, float x2, float y2)
+	{
+		for (int i = 0; i <= 10; i++)
+		{
+			Host.MoveMouse(x1 + (x2 - x1) * i / 10f, y1 + (y2 - y1) * i / 10f, true);
+			Host.Frame(Step);
+		}
+		Host.MoveMouse(x2, y2, false);
+		Host.Frame(Step);
 	}
 
 	static KeyCode Key(string name) { return (KeyCode)Enum.Parse(typeof(KeyCode), name, true); }

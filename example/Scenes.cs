@@ -46,6 +46,21 @@ public static class Scenes
 		return go;
 	}
 
+	static TouchScreenVal Zone(GameObject player, string name, float x, float y, float width, float height)
+	{
+		var zone = player.AddComponent<TouchScreenVal>();
+		zone.AreaTouch = new Rect(x * Screen.width, y * Screen.height, width * Screen.width, height * Screen.height);
+		zone.Texture = new Texture2D { name = name };
+		return zone;
+	}
+
+	static void Part<T>(GameObject deer, string name, Vector3 center, Vector3 size) where T : AS_BulletHiter
+	{
+		GameObject part = Child(deer, name, center);
+		part.AddComponent<BoxCollider>().size = size;
+		part.AddComponent<T>().RootObject = deer;
+	}
+
 	static void BuildMenu()
 	{
 		var menuObject = new GameObject("Menu");
@@ -86,14 +101,26 @@ public static class Scenes
 		var bulletGun = Child(normalCamera.gameObject, "Player Bullet Gun", Vector3.zero);
 		bulletGun.tag = "Player_Bullet_Gun";
 		bulletGun.AddComponent<AudioListener>();
-		Child(normalCamera.gameObject, "Gun", new Vector3(0.2f, -0.2f, 0.5f)).AddComponent<Gun>();
+		var gun = Child(normalCamera.gameObject, "Gun", new Vector3(0.2f, -0.2f, 0.5f)).AddComponent<Gun>();
+		gun.Bullet = Host.Prefab(new GameObject("Bullet"));
+		gun.Bullet.AddComponent<Rigidbody>();
+		gun.Bullet.AddComponent<AS_Bullet>().HitForce = 50f;
+		gun.Shell = Host.Prefab(new GameObject("Shell"));
+		gun.Shell.AddComponent<Rigidbody>();
+		gun.Shell.AddComponent<BoxCollider>().size = new Vector3(0.05f, 0.05f, 0.05f);
+		var shell = gun.Shell.AddComponent<ShellDrop>();
+		shell.Sounds = new[] { new AudioClip { name = "clink" } };
+		shell.ParticleHit = Host.Prefab(new GameObject("Spark"));
 		player.AddComponent<GunHanddle>();
 		var input = Fill(player.AddComponent<FPSInputController>());
 		input.NormalCamera = normalCamera;
-		input.touchMove = player.AddComponent<TouchScreenVal>();
-		input.touchAim = player.AddComponent<TouchScreenVal>();
-		input.touchShoot = player.AddComponent<TouchScreenVal>();
-		input.touchZoom = player.AddComponent<TouchScreenVal>();
+		input.touchMove = Zone(player, "touchMove", 0f, 0.6f, 0.3f, 0.4f);
+		input.touchAim = Zone(player, "touchAim", 0.45f, 0.2f, 0.55f, 0.5f);
+		input.touchShoot = Zone(player, "touchShoot", 0.84f, 0.74f, 0.14f, 0.22f);
+		input.touchZoom = Zone(player, "touchZoom", 0.68f, 0.74f, 0.14f, 0.22f);
+		var ground = new GameObject("Ground").AddComponent<BoxCollider>();
+		ground.center = new Vector3(0f, -0.5f, 0f);
+		ground.size = new Vector3(1000f, 1f, 1000f);
 
 		Add<Score>("Score-Script");
 		Add<AdCallerScript>("AdCallerObject");
@@ -130,8 +157,14 @@ public static class Scenes
 			deer.transform.position = new Vector3(40f * (float)Math.Sin(angle), 0f, 40f * (float)Math.Cos(angle));
 			var animation = deer.AddComponent<Animation>();
 			foreach (string clip in new[] { "Run", "death", "soldierHitRight" }) animation.AddClip(new AnimationClip { name = clip }, clip);
+			deer.AddComponent<BoxCollider>().center = new Vector3(0f, 1.1f, 0f);
+			deer.GetComponent<BoxCollider>().size = new Vector3(1.2f, 1.2f, 1.6f);
+			deer.AddComponent<Rigidbody>().useGravity = false;
+			Part<Hit_Body1>(deer, "Head", new Vector3(0f, 1.9f, 0.9f), new Vector3(0.5f, 0.5f, 0.5f));
+			Part<Hit_Body2>(deer, "Leg", new Vector3(0f, 0.25f, 0.5f), new Vector3(0.3f, 0.5f, 0.3f));
 			var status = deer.AddComponent<StatusSniper>();
 			status.deadbody = new GameObject[0];
+			status.hitAnimationExists = true;
 			status.bodyShotCash = 100;
 			status.headShotCash = 200;
 			deer.AddComponent<Hit_Body>().RootObject = deer;

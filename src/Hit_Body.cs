@@ -7,7 +7,6 @@ public class Hit_Body : AS_BulletHiter {
 		if(RootObject.GetComponent<StatusSniper>())
 		{
      
-      Debug.Log("Something is missing here");
       // Deals 100 damage, pushed along the bullet direction. Int Random.Range excludes the
       // maximum, so the last argument is 0 or 1.
       RootObject.GetComponent<StatusSniper>().ApplyDamage(100,bullet.transform.forward * bullet.HitForce,Random.Range(0,2));

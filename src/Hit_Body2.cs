@@ -4,8 +4,11 @@ public class Hit_Body2 : AS_BulletHiter {
 	
 	public override void OnHit(RaycastHit hit, AS_Bullet bullet)
 	{
-    Debug.Log("Something missing here");
-		// This part only plays the impact sound and never applies damage.
+		if(RootObject.GetComponent<StatusSniper>())
+		{
+			RootObject.GetComponent<StatusSniper>().ApplyDamage(100,bullet.transform.forward * bullet.HitForce,Random.Range(0,2));
+		}
+		
 		AddAudio(hit.point);
 		
 		base.OnHit(hit, bullet);

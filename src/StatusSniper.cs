@@ -79,6 +79,9 @@ public class StatusSniper : MonoBehaviour
         isDead = true;
         // This lowers the kill target on the object named GamePlayObject.
         GameObject.Find("GamePlayObject").GetComponent<GamePlayScript>().currentDeerToKill--;
+        Score.kills++;
+        Status5.died++;
+        Score.score += bodyShotCash;
         // The delay lets the death clip play before the root is removed.
         Destroy(root, 4f);
     }

@@ -15,6 +15,11 @@ namespace UnityEngine
 	{
 		public float pitch = 1f;
 
+		public static void PlayClipAtPoint(AudioClip clip, Vector3 position)
+		{
+			Host.Print("Audio: " + (clip ? clip.name : "nothing") + " plays at " + position);
+		}
+
 		public void PlayOneShot(AudioClip clip)
 		{
 			Host.Print("Audio: " + gameObject.name + " plays " + (clip ? clip.name : "nothing") + " at pitch " + pitch.ToString("0.###"));

@@ -27,6 +27,7 @@ namespace UnityEngine
 			GameObject source = original as GameObject ?? ((Component)original).gameObject;
 			var map = new Dictionary<Object, Object>();
 			GameObject copy = Clone(source, null, map);
+			copy.name = source.name + "(Clone)";
 			copy.transform.position = position;
 			copy.transform.rotation = rotation;
 			foreach (var pair in map)
@@ -151,6 +152,13 @@ namespace UnityEngine
 		}
 
 		public T GetComponent<T>() where T : class { return GetComponent(typeof(T)) as T; }
+
+		public T[] GetComponents<T>() where T : class
+		{
+			var list = new List<T>();
+			foreach (Component c in components) if (c is T t) list.Add(t);
+			return list.ToArray();
+		}
 
 		public T GetComponentInChildren<T>() where T : class
 		{

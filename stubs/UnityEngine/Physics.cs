@@ -28,10 +28,11 @@ namespace UnityEngine
 		public Vector3 center;
 		public Vector3 size = Vector3.one;
 
-		internal bool Contains(Vector3 p)
+		/// <summary>True when this box, moved to put its object at <paramref name="at"/>, overlaps the other.</summary>
+		internal bool Overlaps(Vector3 at, BoxCollider other)
 		{
-			Vector3 c = transform.position + center;
-			return Mathf.Abs(p.x - c.x) <= size.x / 2 && Mathf.Abs(p.y - c.y) <= size.y / 2 && Mathf.Abs(p.z - c.z) <= size.z / 2;
+			Vector3 d = at + center - (other.transform.position + other.center);
+			return Mathf.Abs(d.x) < (size.x + other.size.x) / 2 && Mathf.Abs(d.y) < (size.y + other.size.y) / 2 && Mathf.Abs(d.z) < (size.z + other.size.z) / 2;
 		}
 
 		/// <summary>Slab test: the distance along the ray where it enters the box, or -1.</summary>
@@ -109,7 +110,7 @@ namespace UnityEngine
 				if (body.velocity.magnitude == 0f) continue;
 				Vector3 next = go.transform.position + body.velocity * dt;
 				BoxCollider own = go.GetComponent<BoxCollider>();
-				BoxCollider hit = own == null ? null : Colliders().FirstOrDefault(c => c.transform.root != go.transform.root && c.Contains(next + own.center));
+				BoxCollider hit = own == null ? null : Colliders().FirstOrDefault(c => c.transform.root != go.transform.root && own.Overlaps(next, c));
 				if (hit == null) { go.transform.position = next; body.touching = null; continue; }
 				body.velocity = Vector3.zero;
 				if (hit == body.touching) continue;
