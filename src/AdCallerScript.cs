@@ -73,7 +73,7 @@ public class AdCallerScript : MonoBehaviour {
 		if (PlayerPrefs.GetInt ("LevelClear") == 1) {
 			showAds (levelClearAdValue);
 		}
-		if (PlayerPrefs.GetInt ("RewardVideo") == 1) {
+		if (PlayerPrefs.GetInt ("Reward Video") == 1) {
 			showAds (rewardVideoAdValue);
 		}
 		// Runs every frame after the checks, so a flag set to 1 triggers one showAds call. Flags
@@ -86,7 +86,7 @@ public class AdCallerScript : MonoBehaviour {
 		PlayerPrefs.SetInt ("Pause", 0);
 		PlayerPrefs.SetInt ("GameOver", 0);
 		PlayerPrefs.SetInt ("LevelClear", 0);
-		PlayerPrefs.SetInt ("RewardVideo", 0);
+		PlayerPrefs.SetInt ("Reward Video", 0);
 	}
 
 	public bool isRewardVideo() {

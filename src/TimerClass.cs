@@ -114,7 +114,7 @@ public class TimerClass : MonoBehaviour {
 			
 			GUI.Label (new Rect(Screen.width*0.23f  , Screen.height*0.0375f ,Screen.width*3 ,Screen.height*3), textTime, guiSkin.customStyles[15]);
 		}
-		if (next == true) 
+		if (Status5.died == 2 && myTimer > 0 && next == true) 
 		{
 			if (displayAD == false) {
 				PlayerPrefs.SetInt ("LevelClear", 1);
@@ -144,7 +144,8 @@ public class TimerClass : MonoBehaviour {
 			
 		}
 		//*=================GAME OVER OPERATIONS=====================
-
+		if (myTimer <= 0 && Status5.died != 2)
+		{
 			Death_Ad = true;
 
 		GameOver_bool = true;
@@ -182,12 +183,15 @@ public class TimerClass : MonoBehaviour {
 		{
 			if (GameObject.Find ("AdCallerObject").GetComponent<AdCallerScript> ().isRewardVideo ()) {
 				PlayerPrefs.SetInt ("Reward Video", 1);
-				// A reward video puts the timer back above zero.
+				// A reward video puts the timer back above zero and meets the goal, so the win
+				// branch shows next.
 				myTimer = 1;
+				Status5.died = 2;
 						
 			} else {
 				GameObject.Find ("Score-Script").GetComponent<Score> ().DisplayRewardNotTex ();
 			}		
+		}
 		}
 						
 		
@@ -204,6 +208,7 @@ public class TimerClass : MonoBehaviour {
 			if (GUI.Button (new Rect (Screen.width*0.4f ,Screen.height*0.6f ,Screen.width*0.26f ,Screen.height*0.11f), string.Empty, guiSkin.customStyles[8])) 
 			{
 				PlayerPrefs.SetInt("LevelSel2", 2);
+				Status5.died = 0;
 				// The next scene loads two seconds after the press.
 				Invoke ("load", 2f);
 			}

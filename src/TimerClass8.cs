@@ -77,8 +77,6 @@ public class TimerClass8 : MonoBehaviour {
 		// No countdown while paused or after the fail branch has set GameOver_bool.
 		if(!Score.isPausee && GameOver_bool == false)
 			myTimer -= Time.deltaTime;
-		// Set every frame, so the countdown stays drawn on the win and fail panels too.
-		isInMyTimer = true;
 		// The cast applies before dividing: 95.42 shows as 01:35:42.
 		minutes = (int) myTimer / 60;
 		seconds = (int) myTimer % 60 ;
@@ -126,6 +124,7 @@ public class TimerClass8 : MonoBehaviour {
             myTimer = 1;
             PlayerPrefs.SetInt("Level9Completed", 1);
 				MissionComplete_bool = true;
+			isInMyTimer = false;
 				cam.SetActive (true);
 				player.SetActive (false);
 				GUI.DrawTexture (new Rect (Screen.width * 0.31f, Screen.height * 0.05f, Screen.width * 0.42f, Screen.height * 0.9f), missioncomplete);
@@ -141,6 +140,7 @@ public class TimerClass8 : MonoBehaviour {
 		// continue.
 		if (myTimer <= 0 && Status5.died!=16) {
 			myTimer = 0;
+            isInMyTimer = false;
 			PlayerPrefs.SetInt ("GameOver",0);
 			Score.haha = false;
             GameOver_bool = true;           

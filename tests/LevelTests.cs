@@ -38,9 +38,9 @@ public class LevelTests
 	[Fact]
 	public void ScoreHudShowsScoreAndPauseKeysResumeRestartAndLeave()
 	{
-		PlayerPrefs.DeleteAll();
+		Play.Start(0);
 		PlayerPrefs.SetInt("Sscore", 250);
-		Host.Start(Scenes.Build, 2);
+		Application.LoadLevel(2);
 		Play.Wait(0.1f);
 		Assert.True(Play.Said(" 250"));
 		Assert.Equal(250, PlayerPrefs.GetInt("bestscore"));

@@ -14,14 +14,21 @@ static class Play
 {
 	public const float Step = 1f / 60f;
 
-	/// <summary>A fresh install: no saved prefs, the game's statics as at launch.</summary>
+	/// <summary>
+	/// A fresh install, the game's statics as at launch: the menu runs a frame (storing its ad
+	/// table), then the level loads.
+	/// </summary>
 	public static void Start(int level, Action<int> builder = null)
 	{
 		PlayerPrefs.DeleteAll();
 		Menucomplete.isQuit1 = false;
 		Status5.died = 0;
 		FPSInputController.attack = false;
-		Host.Start(builder ?? Scenes.Build, level);
+		Host.Start(builder ?? Scenes.Build, 0);
+		Host.Frame(Step);
+		if (level == 0) return;
+		Application.LoadLevel(level);
+		Host.Frame(Step);
 		Host.Frame(Step);
 	}
 

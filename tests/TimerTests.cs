@@ -1,0 +1,114 @@
+using System.IO;
+using ChartboostSDK;
+using UnityEngine;
+using Xunit;
+
+public class TimerTests
+{
+	static void Kill(string deerName)
+	{
+		var deer = Play.Find<StatusSniper>(deerName);
+		Play.Face(deer.transform.position);
+		Play.Shoot();
+		Assert.True(Play.Until(() => deer.isDead, 10f));
+	}
+
+	// The timers' buttons share their rects with the level screen's; their right edge is theirs alone.
+	static void ClickTimerButton(float y) { Play.Tap(0.63f, y); }
+
+	[Fact]
+	public void LevelOneCompletesOnTwoKillsAndFailsWhenTimeRunsOut()
+	{
+		Play.Start(1);
+		Play.Tap(0.2f, 0.3f);
+		Assert.False(Play.Drew("missioncomplete"));
+		GameObject panel = GameObject.Find("ScorePanel");
+		Kill("Deer0");
+		Kill("Deer1");
+		Play.Wait(0.1f);
+		Assert.True(Play.Drew("missioncomplete"));
+		Assert.Equal(1, PlayerPrefs.GetInt("Level1Completed"));
+		Assert.False(panel.activeSelf);
+		ClickTimerButton(0.65f);
+		Assert.True(Play.Drew("objective_level2"));
+		ClickTimerButton(0.65f);
+		Assert.Equal(2, PlayerPrefs.GetInt("LevelSel2"));
+		Assert.Equal(0, Status5.died);
+		Play.Wait(1.8f);
+		Assert.Equal(1, Application.loadedLevel);
+		Play.Wait(0.3f);
+		Assert.Equal(2, Application.loadedLevel);
+
+		Play.Start(1);
+		Play.Tap(0.2f, 0.3f);
+		Play.Wait(29f);
+		Assert.False(Play.Drew("levelfail"));
+		Play.Wait(1.1f);
+		Assert.True(Play.Drew("levelfail"));
+		Score.score = 77;
+		ClickTimerButton(0.65f);
+		Assert.Equal(2, Host.Log.FindAll(l => l == "Loaded scene 1").Count);
+		Assert.Equal(77, Score.score);
+		Play.Wait(30.1f);
+		ClickTimerButton(0.78f);
+		Assert.Equal(0, Application.loadedLevel);
+	}
+
+	[Fact]
+	public void AKillCountLevelWinsOnItsSixthKill()
+	{
+		Play.Start(4);
+		Play.Tap(0.2f, 0.3f);
+		Score.kills = 5;
+		Play.Wait(0.1f);
+		Assert.False(Play.Drew("missioncomplete"));
+		Kill("Deer0");
+		Play.Wait(0.1f);
+		Assert.True(Play.Drew("missioncomplete"));
+		Assert.Equal(1, PlayerPrefs.GetInt("Level4Completed"));
+	}
+
+	[Fact]
+	public void LevelNineHidesItsCountdownOnItsMissionCompleteScreen()
+	{
+		Play.Start(9);
+		Play.Tap(0.2f, 0.3f);
+		Assert.True(Play.Drew("time"));
+		Score.kills = 16;
+		Play.Wait(0.1f);
+		Assert.True(Play.Drew("missioncomplete"));
+		Assert.False(Play.Drew("time"));
+	}
+
+	[Fact]
+	public void TheRewardButtonContinuesOnlyWithARewardedVideo()
+	{
+		while (Chartboost.hasRewardedVideo(CBLocation.Default)) Chartboost.showRewardedVideo(CBLocation.Default);
+		Play.Start(2);
+		Play.Wait(40.1f);
+		Assert.True(Play.Drew("levelfail"));
+		Play.Click("35");
+		Assert.True(Play.Drew("rewardNotTex"));
+		Assert.True(Play.Drew("levelfail"));
+
+		Chartboost.cacheRewardedVideo(CBLocation.Default);
+		Play.Click("35");
+		Play.Wait(0.1f);
+		Assert.True(Play.Drew("missioncomplete"));
+		Assert.False(Play.Drew("levelfail"));
+		Assert.Equal(1, PlayerPrefs.GetInt("Level2Completed"));
+		Assert.Contains("Chartboost: showing rewarded video at Default", Host.Log);
+	}
+
+	[Fact]
+	public void ZSavesAScreenshot()
+	{
+		File.Delete("ScreenShot0.png");
+		Play.Start(4);
+		Host.Hold(KeyCode.Z);
+		Host.Frame(Play.Step);
+		Host.Release(KeyCode.Z);
+		Assert.True(File.Exists("ScreenShot0.png"));
+		File.Delete("ScreenShot0.png");
+	}
+}
