@@ -171,5 +171,27 @@ public static class Scenes
 			var enemy = deer.AddComponent<Enemy>();
 			enemy.Myself = deer.transform;
 		}
+
+		for (int i = 0; i < 2; i++)
+		{
+			float side = i == 0 ? -1f : 1f;
+			var guard = new GameObject("Guard" + i);
+			guard.transform.position = new Vector3(60f * side, 0f, -60f);
+			guard.AddComponent<BoxCollider>().center = new Vector3(0f, 0.9f, 0f);
+			guard.GetComponent<BoxCollider>().size = new Vector3(0.8f, 1.8f, 0.8f);
+			guard.AddComponent<Rigidbody>().useGravity = false;
+			var animation = guard.AddComponent<Animation>();
+			foreach (string clip in new[] { "Run", "death", "soldierHitRight" }) animation.AddClip(new AnimationClip { name = clip }, clip);
+			guard.AddComponent<StatusSniper>().deadbody = new GameObject[0];
+			guard.AddComponent<Hit_Body>().RootObject = guard;
+			var patrol = guard.AddComponent<PatrolBehavior>();
+			patrol.waypoints = new[] { new GameObject("Guard" + i + "Waypoint0").transform, new GameObject("Guard" + i + "Waypoint1").transform };
+			patrol.waypoints[0].position = new Vector3(60f * side, 0f, -60f);
+			patrol.waypoints[1].position = new Vector3(50f * side, 0f, -60f);
+			guard.AddComponent<NavMeshAgent>();
+			var activation = guard.AddComponent<activation_nev>();
+			activation.pbehavior = patrol;
+			activation.nmesh = guard.AddComponent<NevMesh>();
+		}
 	}
 }

@@ -1,4 +1,7 @@
 using UnityEngine;
 
-public class NevMeshInstan : MonoBehaviour {
+/// <summary>
+/// NevMesh under another name.
+/// </summary>
+public class NevMeshInstan : NevMesh {
 }

@@ -1,4 +1,7 @@
 using UnityEngine;
 
-public class activation_nevIdle : MonoBehaviour {
+/// <summary>
+/// activation_nev under another name.
+/// </summary>
+public class activation_nevIdle : activation_nev {
 }

@@ -1,4 +1,7 @@
 using UnityEngine;
 
-public class activation_nevInstan : MonoBehaviour {
+/// <summary>
+/// activation_nev under another name.
+/// </summary>
+public class activation_nevInstan : activation_nev {
 }

@@ -2,6 +2,7 @@
 // heard or rendered; what plays is written to the host's log.
 using System.Collections;
 using System.Collections.Generic;
+using System.Linq;
 
 namespace UnityEngine
 {
@@ -66,7 +67,29 @@ namespace UnityEngine
 		public IEnumerator GetEnumerator() { return states.GetEnumerator(); }
 	}
 
+	/// <summary>No nav mesh is built: an enabled agent walks straight to its destination.</summary>
 	public class NavMeshAgent : Behaviour
 	{
+		public float speed = 3.5f;
+		Vector3? destination;
+
+		public bool SetDestination(Vector3 target)
+		{
+			destination = target;
+			return true;
+		}
+
+		internal static void Step()
+		{
+			foreach (GameObject go in Engine.objects.ToList())
+			{
+				NavMeshAgent agent = go.GetComponent<NavMeshAgent>();
+				if (agent == null || !agent.enabled || !agent.destination.HasValue || !go.activeInHierarchy) continue;
+				Vector3 to = agent.destination.Value - go.transform.position;
+				to.y = 0f;
+				if (to.magnitude > 0.01f) go.transform.rotation = Quaternion.LookRotation(to);
+				go.transform.position = Vector3.MoveTowards(go.transform.position, go.transform.position + to, agent.speed * Time.deltaTime);
+			}
+		}
 	}
 }
