@@ -54,6 +54,32 @@ public static class Scenes
 		return zone;
 	}
 
+	/// <summary>The bullet-time bullet: it flies slower, lives until its camera removes it, and carries that camera.</summary>
+	static GameObject BulletTime()
+	{
+		var bullet = Host.Prefab(new GameObject("BulletTime"));
+		bullet.AddComponent<Rigidbody>();
+		var flight = bullet.AddComponent<AS_Bullet>();
+		flight.HitForce = 50f;
+		flight.Speed = 100f;
+		flight.LifeTime = 0f;
+		var bulletTime = bullet.AddComponent<ActionCamBullet>();
+		bulletTime.styleCam = Host.Prefab(new GameObject("StyleCam"));
+		bulletTime.styleCam.AddComponent<Camera>();
+		bulletTime.styleCam.AddComponent<CameraShake>();
+		bulletTime.bulletSpark = Host.Prefab(new GameObject("BulletSpark"));
+		bulletTime.hitEffect = Host.Prefab(new GameObject("HitEffect"));
+		bulletTime.hitSpark = Host.Prefab(new GameObject("HitSpark"));
+		bulletTime.bulletTimeFX = new AudioClip { name = "bulletTimeFX" };
+		bulletTime.bulletHitFX = new AudioClip { name = "bulletHitFX" };
+		Child(bullet, "Player Bullet M24 Gun", Vector3.zero).AddComponent<AudioSource>();
+		var camera = Child(bullet, "ActionCam", new Vector3(0.5f, 0.3f, -1.5f));
+		camera.tag = "Player_Bullet_Camera";
+		camera.AddComponent<ActionCam>();
+		camera.AddComponent<Camera>();
+		return bullet;
+	}
+
 	static void Part<T>(GameObject deer, string name, Vector3 center, Vector3 size) where T : AS_BulletHiter
 	{
 		GameObject part = Child(deer, name, center);
@@ -105,6 +131,7 @@ public static class Scenes
 		gun.Bullet = Host.Prefab(new GameObject("Bullet"));
 		gun.Bullet.AddComponent<Rigidbody>();
 		gun.Bullet.AddComponent<AS_Bullet>().HitForce = 50f;
+		gun.BulletTime = BulletTime();
 		gun.Shell = Host.Prefab(new GameObject("Shell"));
 		gun.Shell.AddComponent<Rigidbody>();
 		gun.Shell.AddComponent<BoxCollider>().size = new Vector3(0.05f, 0.05f, 0.05f);

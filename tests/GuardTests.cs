@@ -15,12 +15,8 @@ public class GuardTests
 		Play.Wait(4f);
 		Assert.InRange(guard.position.x, -57f, -55f);
 
-		var dead = Play.Find<StatusSniper>("Guard1");
-		Play.Face(dead.transform.position + new Vector3(0f, 0.5f, 0f));
-		Play.Shoot();
-		Assert.True(Play.Until(() => dead.isDead, 10f));
+		var dead = Play.Kill("Guard1");
 		Assert.True(FPSInputController.attack);
-		Play.Wait(1.1f);
 		Assert.True(guard.GetComponent<NevMesh>().enabled);
 		Assert.False(patrol.enabled);
 		float before = guard.position.magnitude;

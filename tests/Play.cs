@@ -60,6 +60,27 @@ static class Play
 
 	public static void Shoot() { Tap(0.91f, 0.85f); }
 
+	/// <summary>Waits until bullet time, if any, is over.</summary>
+	public static void Settle()
+	{
+		Assert.True(Until(() => Time.timeScale == 1f && !GameObject.FindWithTag("Player_Bullet_Camera"), 30f));
+	}
+
+	/// <summary>
+	/// Shoots an animal from the shoot zone and waits for it to die and for bullet time to end. A
+	/// deer is held still first: bullet time stops a guard's AI but not a deer's Enemy.
+	/// </summary>
+	public static StatusSniper Kill(string name)
+	{
+		var animal = Find<StatusSniper>(name);
+		if (animal.GetComponent<Enemy>()) animal.GetComponent<Enemy>().enabled = false;
+		Face(animal.transform.position);
+		Shoot();
+		Assert.True(Until(() => animal.isDead, 30f));
+		Settle();
+		return animal;
+	}
+
 	public static Host.Drawn[] Buttons(string style)
 	{
 		return Host.LastGUI.Where(d => d.kind == "button" && d.style == style).ToArray();

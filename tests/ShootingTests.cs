@@ -41,10 +41,12 @@ public class ShootingTests
 		StartHunt(2);
 		var game = Play.Find<GamePlayScript>("GamePlayObject");
 		var deer = Play.Find<StatusSniper>("Deer0");
+		deer.GetComponent<Enemy>().enabled = false;
 		Play.Face(deer.transform.position);
 		Play.Shoot();
-		Assert.True(Play.Until(() => deer.isDead, 1f));
+		Assert.True(Play.Until(() => deer.isDead, 30f));
 		Assert.True(deer.GetComponent<Animation>().IsPlaying("death"));
+		Play.Settle();
 		Assert.Equal(2, game.currentDeerToKill);
 		Assert.Equal(1, Score.kills);
 		Assert.Equal(1, Status5.died);
@@ -52,10 +54,10 @@ public class ShootingTests
 
 		Play.Face(deer.transform.position);
 		Play.Shoot();
-		Play.Wait(0.3f);
+		Play.Settle();
 		Assert.Equal(1, Score.kills);
-		Play.Wait(3.8f);
-		Assert.Null(GameObject.Find("Deer0"));
+		Assert.Equal(2, game.currentDeerToKill);
+		Assert.True(Play.Until(() => !GameObject.Find("Deer0"), 30f));
 
 		GameObject bullet = ((Gun)Object.FindObjectOfType(typeof(Gun))).Bullet;
 		foreach (string part in new[] { "Head", "Leg" })
@@ -103,6 +105,7 @@ public class ShootingTests
 	public void SpentShellsClinkAtTheTimeScalesPitchAndSpark()
 	{
 		StartHunt(2);
+		Play.Drag(0.6f, 0.4f, 0.6f, 0.6f);
 		Play.Shoot();
 		Play.Wait(1.5f);
 		Assert.Contains("Audio: Shell(Clone) plays clink at pitch 1", Host.Log);

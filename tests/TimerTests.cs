@@ -5,14 +5,6 @@ using Xunit;
 
 public class TimerTests
 {
-	static void Kill(string deerName)
-	{
-		var deer = Play.Find<StatusSniper>(deerName);
-		Play.Face(deer.transform.position);
-		Play.Shoot();
-		Assert.True(Play.Until(() => deer.isDead, 10f));
-	}
-
 	// The timers' buttons share their rects with the level screen's; their right edge is theirs alone.
 	static void ClickTimerButton(float y) { Play.Tap(0.63f, y); }
 
@@ -23,8 +15,8 @@ public class TimerTests
 		Play.Tap(0.2f, 0.3f);
 		Assert.False(Play.Drew("missioncomplete"));
 		GameObject panel = GameObject.Find("ScorePanel");
-		Kill("Deer0");
-		Kill("Deer1");
+		Play.Kill("Deer0");
+		Play.Kill("Deer1");
 		Play.Wait(0.1f);
 		Assert.True(Play.Drew("missioncomplete"));
 		Assert.Equal(1, PlayerPrefs.GetInt("Level1Completed"));
@@ -62,7 +54,7 @@ public class TimerTests
 		Score.kills = 5;
 		Play.Wait(0.1f);
 		Assert.False(Play.Drew("missioncomplete"));
-		Kill("Deer0");
+		Play.Kill("Deer0");
 		Play.Wait(0.1f);
 		Assert.True(Play.Drew("missioncomplete"));
 		Assert.Equal(1, PlayerPrefs.GetInt("Level4Completed"));

@@ -84,17 +84,30 @@ public class GunHanddle : MonoBehaviour
 	}
 }
 
-/// <summary>Fires its bullet prefab from its own position along its forward, and ejects a shell.</summary>
+/// <summary>
+/// Fires from its own position along its forward, and ejects a shell. When its aim falls on a part
+/// that bullets hit, it fires its bullet-time prefab and hands it the hit (SetDistance).
+/// </summary>
 public class Gun : MonoBehaviour
 {
 	public bool Zooming;
 	public GameObject Bullet;
+	public GameObject BulletTime;
 	public GameObject Shell;
 	public float ShellSpeed = 2f;
 
 	public void Shoot()
 	{
-		Instantiate(Bullet, transform.position, transform.rotation);
+		RaycastHit hit;
+		if (BulletTime && Physics.Raycast(transform.position, transform.forward, out hit, 1000f) && hit.collider.GetComponent<AS_BulletHiter>() != null)
+		{
+			GameObject bullet = (GameObject)Instantiate(BulletTime, transform.position, transform.rotation);
+			bullet.SendMessage("SetDistance", hit);
+		}
+		else
+		{
+			Instantiate(Bullet, transform.position, transform.rotation);
+		}
 		if (Shell)
 		{
 			Vector3 right = transform.rotation * new Vector3(1f, 0f, 0f);
@@ -177,7 +190,8 @@ public class AS_Bullet : MonoBehaviour
 		rigidbody.useGravity = false;
 		rigidbody.velocity = transform.forward * Speed;
 		previous = transform.position;
-		Destroy(gameObject, LifeTime);
+		// A lifetime of 0 keeps the bullet until something else removes it.
+		if (LifeTime > 0f) Destroy(gameObject, LifeTime);
 	}
 
 	void Update()

@@ -177,6 +177,12 @@ namespace UnityEngine
 			return list.ToArray();
 		}
 
+		public void SendMessage(string methodName, object value)
+		{
+			foreach (Component c in components.ToList())
+				if (c is MonoBehaviour b) Engine.Call(b, methodName, value);
+		}
+
 		public static GameObject Find(string name)
 		{
 			return Engine.objects.FirstOrDefault(o => o.activeInHierarchy && o.name == name);

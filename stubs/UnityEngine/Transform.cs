@@ -50,6 +50,13 @@ namespace UnityEngine
 			set { rotation = Quaternion.LookRotation(value); }
 		}
 
+		public void RotateAround(Vector3 point, Vector3 axis, float angle)
+		{
+			Quaternion turn = Quaternion.AngleAxis(angle, axis);
+			position = point + turn * (position - point);
+			rotation = turn * rotation;
+		}
+
 		public Vector3 TransformPoint(Vector3 point) { return position + rotation * point; }
 
 		public Transform Find(string name)
