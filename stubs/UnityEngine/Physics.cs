@@ -64,11 +64,7 @@ namespace UnityEngine
 		public Transform transform;
 	}
 
-	public class Collision
-	{
-		public Collider collider;
-		public GameObject gameObject;
-	}
+	public class Collision { }
 
 	public static class Physics
 	{
@@ -115,7 +111,7 @@ namespace UnityEngine
 				body.velocity = Vector3.zero;
 				if (hit == body.touching) continue;
 				body.touching = hit;
-				var collision = new Collision { collider = hit, gameObject = hit.gameObject };
+				var collision = new Collision();
 				foreach (Component c in go.components.ToList())
 					if (c is MonoBehaviour b && Engine.Runs(b)) Engine.Call(b, "OnCollisionEnter", collision);
 			}

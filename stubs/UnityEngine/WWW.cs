@@ -15,13 +15,11 @@ namespace UnityEngine
 	{
 		static readonly HttpClient client = new HttpClient { Timeout = System.TimeSpan.FromSeconds(10) };
 		readonly Task<string> request;
-		public string url;
 
 		public WWW(string url) : this(url, null) { }
 
 		public WWW(string url, WWWForm form)
 		{
-			this.url = url;
 			request = Fetch(url, form);
 		}
 
