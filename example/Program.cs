@@ -46,7 +46,7 @@ public static class Program
 	}
 
 	/// <summary>Holds the mouse from one point to the other over ten frames, then lets it go.</summary>
-	static void Drag(float x1, float y1, float x2, float y2)
+	public static void Drag(float x1, float y1, float x2, float y2)
 	{
 		for (int i = 0; i <= 10; i++)
 		{

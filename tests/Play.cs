@@ -38,18 +38,6 @@ static class Play
 
 	public static void Tap(float x, float y) { Host.Click(x, y); Host.Frame(Step); Host.Frame(Step); }
 
-	/// <summary>Holds the mouse from one point to the other over ten frames, then lets it go.</summary>
-	public static void Drag(float x1, float y1, float x2, float y2)
-	{
-		for (int i = 0; i <= 10; i++)
-		{
-			Host.MoveMouse(x1 + (x2 - x1) * i / 10f, y1 + (y2 - y1) * i / 10f, true);
-			Host.Frame(Step);
-		}
-		Host.MoveMouse(x2, y2, false);
-		Host.Frame(Step);
-	}
-
 	/// <summary>Turns the player to face a point, as an aim drag would.</summary>
 	public static void Face(Vector3 point)
 	{

@@ -15,10 +15,10 @@ public class ShootingTests
 	{
 		StartHunt(2);
 		Transform player = GameObject.Find("Player").transform;
-		Play.Drag(0.6f, 0.4f, 0.8f, 0.4f);
+		Program.Drag(0.6f, 0.4f, 0.8f, 0.4f);
 		Assert.InRange(player.forward.x, 0.3f, 0.4f);
 		Vector3 before = player.position;
-		Play.Drag(0.15f, 0.8f, 0.15f, 0.7f);
+		Program.Drag(0.15f, 0.8f, 0.15f, 0.7f);
 		Assert.InRange(Vector3.Dot(player.position - before, player.forward), 0.3f, 0.6f);
 
 		Camera camera = Play.Find<FPSInputController>("Player").NormalCamera;
@@ -105,7 +105,7 @@ public class ShootingTests
 	public void SpentShellsClinkAtTheTimeScalesPitchAndSpark()
 	{
 		StartHunt(2);
-		Play.Drag(0.6f, 0.4f, 0.6f, 0.6f);
+		Program.Drag(0.6f, 0.4f, 0.6f, 0.6f);
 		Play.Shoot();
 		Play.Wait(1.5f);
 		Assert.Contains("Audio: Shell(Clone) plays clink at pitch 1", Host.Log);
