@@ -32,8 +32,11 @@ public static class Program
 				case "key": Host.Press(Key(words[1])); Host.Frame(Step); break;
 				case "hold": Host.Hold(Key(words[1])); Host.Frame(Step); break;
 				case "release": Host.Release(Key(words[1])); Host.Frame(Step); break;
-				case "axis": Host.SetAxis(words[1], Number(words[2])); break;
-				case "screen": foreach (Host.Drawn d in Host.LastGUI) Console.WriteLine("  " + d); break;
+				case "axis": Host.SetAxis(string.Join(" ", words[1..^1]), Number(words[^1])); break;
+				case "screen":
+					foreach (Host.Drawn d in Host.LastGUI) Console.WriteLine("  " + d);
+					foreach (string seen in Host.Seen()) Console.WriteLine("  sees " + seen);
+					break;
 				case "quit": return;
 				default: Console.WriteLine("Unknown command: " + words[0]); break;
 				}
@@ -45,12 +48,17 @@ public static class Program
 		}
 	}
 
-	/// <summary>Holds the mouse from one point to the other over ten frames, then lets it go.</summary>
+	/// <summary>
+	/// Holds the mouse from one point to the other, one frame for each hundredth of the screen's
+	/// width that it covers (at least one), as a finger moving at a steady speed, then lets it go.
+	/// </summary>
 	public static void Drag(float x1, float y1, float x2, float y2)
 	{
-		for (int i = 0; i <= 10; i++)
+		float pixels = new Vector2((x2 - x1) * Screen.width, (y2 - y1) * Screen.height).magnitude;
+		int frames = Math.Max(1, (int)Math.Round(pixels / (Screen.width / 100f)));
+		for (int i = 0; i <= frames; i++)
 		{
-			Host.MoveMouse(x1 + (x2 - x1) * i / 10f, y1 + (y2 - y1) * i / 10f, true);
+			Host.MoveMouse(x1 + (x2 - x1) * i / frames, y1 + (y2 - y1) * i / frames, true);
 			Host.Frame(Step);
 		}
 		Host.MoveMouse(x2, y2, false);

@@ -150,7 +150,6 @@ public static class Scenes
 		ground.size = new Vector3(1000f, 1f, 1000f);
 
 		Add<Score>("Score-Script");
-		Add<AdCallerScript>("AdCallerObject");
 
 		string number = level == 1 ? string.Empty : (level - 1).ToString();
 		var gameOverCamera = new GameObject("GameOverCamera");
@@ -161,6 +160,8 @@ public static class Scenes
 		var panel = new GameObject("ScorePanel");
 		var disable = new GameObject("ButtonDisable").AddComponent(Type.GetType("ButtonDisable" + number + ", Assembly-CSharp"));
 		disable.GetType().GetField("ScoreDisable").SetValue(disable, panel);
+		// After the timer: AdCallerScript reads the game-over flag that the timer raises in its Update.
+		Add<AdCallerScript>("AdCallerObject");
 
 		Add<GoogleAnalyticsV3>("GAv3");
 		Add<ReportResults>("ReportResults");
@@ -177,9 +178,11 @@ public static class Scenes
 			arrow.target[i].position = new Vector3(50f * (i - 1), 0f, 80f);
 		}
 
-		for (int i = 0; i < LevelDeer[level - 1]; i++)
+		// GamePlayScript counts every animal: level 1 holds its two deer, later levels two guards and deer for the rest.
+		int guards = level == 1 ? 0 : 2, deerCount = LevelDeer[level - 1] - guards;
+		for (int i = 0; i < deerCount; i++)
 		{
-			float angle = i * 2f * (float)Math.PI / LevelDeer[level - 1];
+			float angle = i * 2f * (float)Math.PI / deerCount;
 			var deer = new GameObject("Deer" + i);
 			deer.transform.position = new Vector3(40f * (float)Math.Sin(angle), 0f, 40f * (float)Math.Cos(angle));
 			var animation = deer.AddComponent<Animation>();
@@ -199,7 +202,7 @@ public static class Scenes
 			enemy.Myself = deer.transform;
 		}
 
-		for (int i = 0; i < 2; i++)
+		for (int i = 0; i < guards; i++)
 		{
 			float side = i == 0 ? -1f : 1f;
 			var guard = new GameObject("Guard" + i);
@@ -210,6 +213,7 @@ public static class Scenes
 			var animation = guard.AddComponent<Animation>();
 			foreach (string clip in new[] { "Run", "death", "soldierHitRight" }) animation.AddClip(new AnimationClip { name = clip }, clip);
 			guard.AddComponent<StatusSniper>().deadbody = new GameObject[0];
+			guard.GetComponent<StatusSniper>().bodyShotCash = 100;
 			guard.AddComponent<Hit_Body>().RootObject = guard;
 			var patrol = guard.AddComponent<PatrolBehavior>();
 			patrol.waypoints = new[] { new GameObject("Guard" + i + "Waypoint0").transform, new GameObject("Guard" + i + "Waypoint1").transform };

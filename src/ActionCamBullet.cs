@@ -232,6 +232,10 @@ public class ActionCamBullet : MonoBehaviour {
 		if (target.transform.GetComponent<activation_nevInstan> ()) {
 			target.transform.GetComponent<activation_nevInstan> ().enabled = false;
 		}
+
+		if (target.transform.GetComponent<Enemy> ()) {
+			target.transform.GetComponent<Enemy> ().enabled = false;
+		}
 		//Add the constraint to the rigidbody of the enemy
 		target.rigidbody.constraints = RigidbodyConstraints.FreezeAll;
 

@@ -109,6 +109,8 @@ public class AdCallerScript : MonoBehaviour {
 		HZInterstitialAd.fetch ("default");
 		ChartboostSDK.Chartboost.cacheInterstitial (ChartboostSDK.CBLocation.Default);
 		HZVideoAd.fetch ("default");
+		ChartboostSDK.Chartboost.cacheRewardedVideo (ChartboostSDK.CBLocation.Default);
+		HZIncentivizedAd.fetch ("default");
 		// All five keys must hold integer strings. int.Parse throws otherwise, and displayLaunchAd
 		// below is never reached.
 		int[] adNetworkValues = {int.Parse (PlayerPrefs.GetString ("onLoad")), int.Parse (PlayerPrefs.GetString ("onPause")), int.Parse (PlayerPrefs.GetString ("onGameOver")), int.Parse (PlayerPrefs.GetString ("onLevelClear")),int.Parse(PlayerPrefs.GetString("onRewardVideo"))};

@@ -76,6 +76,7 @@ public class Score : MonoBehaviour {
 		}
 
 		kills = 0;
+		Status5.died = 0;
 
 		// Scene N pairs with TimerClass(N-1), so only the current level's restart flag is cleared.
 		if (Application.loadedLevel == 2) {

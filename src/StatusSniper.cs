@@ -128,7 +128,12 @@ public class StatusSniper : MonoBehaviour
         // With an empty array or a bad index, nothing spawns and this object is kept.
         if (deadbody.Length > 0 && index >= 0 && index < deadbody.Length)
         {
-            Instantiate(deadbody[index], transform.position, transform.rotation);
+            GameObject body = (GameObject)Instantiate(deadbody[index], transform.position, transform.rotation);
+            CopyTransformsRecurse(transform, body);
+            if (body.GetComponent<RagdollForce>() != null)
+            {
+                body.GetComponent<RagdollForce>().startingVelocity = velositydamage;
+            }
             Destroy(gameObject);
         }
     }

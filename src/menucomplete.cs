@@ -128,7 +128,7 @@ public class Menucomplete : MonoBehaviour {
 					if (GUI.Button (new Rect (Screen.width * 0.065f, Screen.height * 0.69f, Screen.width * 0.26f, Screen.height * 0.11f), string.Empty, guiSkin.customStyles [3])) {
 						// Sharing is skipped when running in the Windows editor.
 						if(Application.platform != RuntimePlatform.WindowsEditor)
-							Application.OpenURL ("http://www.facebook.com/sharer.php?u='https://play.google.com/store/apps/details?id=com.example.deer.sniper.hunter");
+							Application.OpenURL ("http://www.facebook.com/sharer.php?u=https://play.google.com/store/apps/details?id=com.example.deer.sniper.hunter");
 					}
 					if (GUI.Button (new Rect (Screen.width * 0.065f, Screen.height * 0.82f, Screen.width * 0.26f, Screen.height * 0.11f), string.Empty, guiSkin.customStyles [18])) {
 						Application.OpenURL ("https://play.google.com/store/apps/developer?id=Sample%20Developer&hl=en");

@@ -9,7 +9,6 @@ public class BulletTimeTests
 		Play.Start(2);
 		Play.Tap(0.2f, 0.3f);
 		var deer = Play.Find<StatusSniper>("Deer0");
-		deer.GetComponent<Enemy>().enabled = false;
 		Play.Face(deer.transform.position);
 		Transform gun = GameObject.Find("Gun").transform;
 		RaycastHit aim;
@@ -18,6 +17,7 @@ public class BulletTimeTests
 
 		Play.Shoot();
 		Assert.InRange(Time.timeScale, 0.066f, 0.067f);
+		Assert.False(deer.GetComponent<Enemy>().enabled);
 		GameObject bullet = GameObject.Find("BulletTime(Clone)");
 		Assert.True(Play.Until(() => bullet.GetComponent<Rigidbody>().constraints == RigidbodyConstraints.FreezeAll, 10f));
 		Assert.InRange(aim.distance - Vector3.Distance(from, bullet.transform.position), 1.5f, 2.5f);

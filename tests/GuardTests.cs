@@ -8,8 +8,8 @@ public class GuardTests
 	{
 		Play.Start(2);
 		Play.Tap(0.2f, 0.3f);
-		// Deer that wander could cross the line of fire.
-		foreach (string deer in new[] { "Deer0", "Deer1", "Deer2" }) Play.Find<Enemy>(deer).enabled = false;
+		// A deer that wanders could cross the line of fire.
+		Play.Find<Enemy>("Deer0").enabled = false;
 		Transform guard = GameObject.Find("Guard0").transform;
 		var patrol = guard.GetComponent<PatrolBehavior>();
 		Play.Wait(4f);

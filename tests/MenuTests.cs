@@ -68,7 +68,7 @@ public class MenuTests
 		Play.Start(0);
 		Play.Click("3");
 		Play.Click("18");
-		Assert.StartsWith("http://www.facebook.com/sharer.php", Host.OpenedURLs[0]);
+		Assert.Equal("http://www.facebook.com/sharer.php?u=https://play.google.com/store/apps/details?id=com.example.deer.sniper.hunter", Host.OpenedURLs[0]);
 		Assert.StartsWith("https://play.google.com/store/apps/developer", Host.OpenedURLs[1]);
 		Play.Click("32");
 		Play.Click("33");
@@ -142,14 +142,22 @@ public class MenuTests
 		Play.Wait(0.05f);
 		Assert.Equal(new[] { "Show Heyzap interstitial", "Chartboost: showing interstitial at Default" }, Host.Log.Where(l => !l.StartsWith("Heyzap")).ToArray());
 
-		Assert.False(Play.Find<AdCallerScript>("AdCallerObject").isRewardVideo());
-		Chartboost.cacheRewardedVideo(CBLocation.Default);
-		Assert.True(Play.Find<AdCallerScript>("AdCallerObject").isRewardVideo());
 		PlayerPrefs.SetString("onPause", "6");
-		PlayerPrefs.SetInt("Pause", 1);
-		Play.Wait(0.05f);
-		Assert.True(Play.Logged("Chartboost: showing rewarded video at Default"));
+		foreach (string video in new[] { "Chartboost: showing rewarded video at Default", "Heyzap: showing rewarded video default" })
+		{
+			Assert.True(Play.Find<AdCallerScript>("AdCallerObject").isRewardVideo());
+			PlayerPrefs.SetInt("Pause", 1);
+			Play.Wait(0.05f);
+			Assert.True(Play.Logged(video));
+		}
 		Assert.False(Play.Find<AdCallerScript>("AdCallerObject").isRewardVideo());
+
+		Play.Start(2);
+		Play.Wait(39.9f);
+		Host.Log.Clear();
+		Play.Wait(0.3f);
+		Assert.True(Play.Drew("levelfail"));
+		Assert.Contains("Admob: showing interstitial ", Host.Log);
 	}
 
 	[Fact]

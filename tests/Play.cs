@@ -54,14 +54,10 @@ static class Play
 		Assert.True(Until(() => Time.timeScale == 1f && !GameObject.FindWithTag("Player_Bullet_Camera"), 30f));
 	}
 
-	/// <summary>
-	/// Shoots an animal from the shoot zone and waits for it to die and for bullet time to end. A
-	/// deer is held still first: bullet time stops a guard's AI but not a deer's Enemy.
-	/// </summary>
+	/// <summary>Shoots an animal from the shoot zone and waits for it to die and for bullet time to end.</summary>
 	public static StatusSniper Kill(string name)
 	{
 		var animal = Find<StatusSniper>(name);
-		if (animal.GetComponent<Enemy>()) animal.GetComponent<Enemy>().enabled = false;
 		Face(animal.transform.position);
 		Shoot();
 		Assert.True(Until(() => animal.isDead, 30f));

@@ -15,11 +15,16 @@ public class ShootingTests
 	{
 		StartHunt(2);
 		Transform player = GameObject.Find("Player").transform;
-		Program.Drag(0.6f, 0.4f, 0.8f, 0.4f);
-		Assert.InRange(player.forward.x, 0.3f, 0.4f);
+		var deer = Play.Find<Enemy>("Deer0");
+		deer.enabled = false;
+		Play.Face(deer.transform.position);
+		Program.Drag(0.7f, 0.4f, 0.6f, 0.4f);
+		Assert.StartsWith("Deer0: 5.0° right, 0.7° down, ", Host.Seen().First(s => s.StartsWith("Deer0")));
+		Program.Drag(0.6f, 0.4f, 0.9f, 0.4f);
+		Assert.StartsWith("Deer0: 10.0° left, 0.7° down, ", Host.Seen().First(s => s.StartsWith("Deer0")));
 		Vector3 before = player.position;
-		Program.Drag(0.15f, 0.8f, 0.15f, 0.7f);
-		Assert.InRange(Vector3.Dot(player.position - before, player.forward), 0.3f, 0.6f);
+		Program.Drag(0.15f, 0.9f, 0.15f, 0.7f);
+		Assert.InRange(Vector3.Dot(player.position - before, player.forward), 0.5f, 0.6f);
 
 		Camera camera = Play.Find<FPSInputController>("Player").NormalCamera;
 		Play.Tap(0.75f, 0.85f);
@@ -38,16 +43,11 @@ public class ShootingTests
 	[Fact]
 	public void ABulletKillsTheDeerItHitsAndEveryKillCounts()
 	{
-		StartHunt(2);
+		StartHunt(4);
 		var game = Play.Find<GamePlayScript>("GamePlayObject");
-		var deer = Play.Find<StatusSniper>("Deer0");
-		deer.GetComponent<Enemy>().enabled = false;
-		Play.Face(deer.transform.position);
-		Play.Shoot();
-		Assert.True(Play.Until(() => deer.isDead, 30f));
+		var deer = Play.Kill("Deer0");
 		Assert.True(deer.GetComponent<Animation>().IsPlaying("death"));
-		Play.Settle();
-		Assert.Equal(2, game.currentDeerToKill);
+		Assert.Equal(7, game.currentDeerToKill);
 		Assert.Equal(1, Score.kills);
 		Assert.Equal(1, Status5.died);
 		Assert.Equal(100, Score.score);
@@ -56,7 +56,7 @@ public class ShootingTests
 		Play.Shoot();
 		Play.Settle();
 		Assert.Equal(1, Score.kills);
-		Assert.Equal(2, game.currentDeerToKill);
+		Assert.Equal(7, game.currentDeerToKill);
 		Assert.True(Play.Until(() => !GameObject.Find("Deer0"), 30f));
 
 		GameObject bullet = ((Gun)Object.FindObjectOfType(typeof(Gun))).Bullet;
@@ -71,25 +71,24 @@ public class ShootingTests
 		}
 		Assert.Equal(3, Score.kills);
 		Assert.Equal(300, Score.score);
-		Play.Wait(2.1f);
-		Assert.True(Play.Drew("LevelClearTex"));
-		Play.Click("36");
-		Assert.Equal(3, PlayerPrefs.GetInt("LevelSel3"));
 	}
 
 	[Fact]
 	public void DamageUnderHpPlaysTheHitAndTheKillingBlowSwapsInADeadBody()
 	{
-		Play.Start(2);
+		Play.Start(1);
 		var deer = Play.Find<StatusSniper>("Deer0");
 		deer.ApplyDamage(50, Vector3.zero);
 		Assert.True(deer.GetComponent<Animation>().IsPlaying("soldierHitRight"));
 		Assert.False(deer.isDead);
-		var body = Host.Prefab(new GameObject("DeadDeer"));
+		var body = new GameObject("DeadDeer");
+		new GameObject("Head").transform.parent = body.transform;
 		body.AddComponent<Rigidbody>().useGravity = false;
-		body.AddComponent<RagdollForce>().startingVelocity = new Vector3(0f, 0f, 5f);
-		deer.deadbody = new[] { body };
-		deer.ApplyDamage(50, Vector3.zero);
+		body.AddComponent<RagdollForce>();
+		deer.deadbody = new[] { Host.Prefab(body) };
+		Vector3 head = deer.transform.Find("Head").position;
+		deer.ApplyDamage(50, new Vector3(0f, 0f, 5f));
+		Assert.InRange(Vector3.Distance(head, GameObject.Find("DeadDeer(Clone)").transform.Find("Head").position), 0f, 0.001f);
 		Play.Wait(0.1f);
 		Assert.Null(GameObject.Find("Deer0"));
 		Assert.Equal(new Vector3(0f, 0f, 5f), GameObject.Find("DeadDeer(Clone)").GetComponent<Rigidbody>().velocity);
@@ -108,7 +107,7 @@ public class ShootingTests
 		Program.Drag(0.6f, 0.4f, 0.6f, 0.6f);
 		Play.Shoot();
 		Play.Wait(1.5f);
-		Assert.Contains("Audio: Shell(Clone) plays clink at pitch 1", Host.Log);
+		Assert.Single(Host.Log, "Audio: Shell(Clone) plays clink at pitch 1");
 		Assert.NotNull(GameObject.Find("Spark(Clone)"));
 		Play.Wait(3f);
 		Assert.Null(GameObject.Find("Spark(Clone)"));
@@ -116,6 +115,7 @@ public class ShootingTests
 		Time.timeScale = 0.4f;
 		Play.Shoot();
 		Play.Wait(4f);
-		Assert.Contains("Audio: Shell(Clone) plays clink at pitch 0.5", Host.Log);
+		Assert.Single(Host.Log, "Audio: Shell(Clone) plays clink at pitch 0.5");
+		Assert.Single(Host.Log, "Audio: Shell(Clone) plays clink at pitch 1");
 	}
 }

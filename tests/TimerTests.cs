@@ -20,7 +20,20 @@ public class TimerTests
 		Play.Wait(0.1f);
 		Assert.True(Play.Drew("missioncomplete"));
 		Assert.Equal(1, PlayerPrefs.GetInt("Level1Completed"));
+		Assert.Equal(0, Play.Find<GamePlayScript>("GamePlayObject").currentDeerToKill);
 		Assert.False(panel.activeSelf);
+
+		ClickTimerButton(0.78f);
+		Assert.Equal(0, Application.loadedLevel);
+		Application.LoadLevel(1);
+		Play.Wait(0.1f);
+		Play.Tap(0.2f, 0.3f);
+		Play.Kill("Deer0");
+		Play.Wait(0.1f);
+		Assert.False(Play.Drew("missioncomplete"));
+		Play.Kill("Deer1");
+		Play.Wait(0.1f);
+		Assert.True(Play.Drew("missioncomplete"));
 		ClickTimerButton(0.65f);
 		Assert.True(Play.Drew("objective_level2"));
 		ClickTimerButton(0.65f);
@@ -73,23 +86,25 @@ public class TimerTests
 	}
 
 	[Fact]
-	public void TheRewardButtonContinuesOnlyWithARewardedVideo()
+	public void TheRewardButtonContinuesWithTheGamesRewardedVideoUntilTheVideosAreUsedUp()
 	{
-		while (Chartboost.hasRewardedVideo(CBLocation.Default)) Chartboost.showRewardedVideo(CBLocation.Default);
 		Play.Start(2);
 		Play.Wait(40.1f);
 		Assert.True(Play.Drew("levelfail"));
-		Play.Click("35");
-		Assert.True(Play.Drew("rewardNotTex"));
-		Assert.True(Play.Drew("levelfail"));
-
-		Chartboost.cacheRewardedVideo(CBLocation.Default);
 		Play.Click("35");
 		Play.Wait(0.1f);
 		Assert.True(Play.Drew("missioncomplete"));
 		Assert.False(Play.Drew("levelfail"));
 		Assert.Equal(1, PlayerPrefs.GetInt("Level2Completed"));
 		Assert.Contains("Chartboost: showing rewarded video at Default", Host.Log);
+
+		Play.Start(2);
+		Chartboost.showRewardedVideo(CBLocation.Default);
+		HZIncentivizedAd.show("default");
+		Play.Wait(40.1f);
+		Play.Click("35");
+		Assert.True(Play.Drew("rewardNotTex"));
+		Assert.True(Play.Drew("levelfail"));
 	}
 
 	[Fact]

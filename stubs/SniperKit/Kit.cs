@@ -5,7 +5,7 @@ using UnityEngine;
 /// <summary>Turns, walks and jumps the player; its camera is the first in its children.</summary>
 public class FPSController : MonoBehaviour
 {
-	public float AimSensitivity = 40f;
+	public float AimSensitivity = 10f;
 	public float WalkSpeed = 3f;
 	public float JumpSpeed = 4f;
 	private float pitch;

@@ -70,7 +70,7 @@ namespace UnityEngine
 	{
 		public static Vector3 gravity = new Vector3(0f, -9.81f, 0f);
 
-		static IEnumerable<BoxCollider> Colliders()
+		internal static IEnumerable<BoxCollider> Colliders()
 		{
 			return Engine.objects.Where(o => o.activeInHierarchy).SelectMany(o => o.components.OfType<BoxCollider>()).Where(c => c.enabled).ToList();
 		}
@@ -108,6 +108,15 @@ namespace UnityEngine
 				BoxCollider own = go.GetComponent<BoxCollider>();
 				BoxCollider hit = own == null ? null : Colliders().FirstOrDefault(c => c.transform.root != go.transform.root && own.Overlaps(next, c));
 				if (hit == null) { go.transform.position = next; body.touching = null; continue; }
+				// Comes to rest against what it meets: as far along the step as it goes without overlapping.
+				float free = 0f, blocked = 1f;
+				Vector3 from = go.transform.position;
+				for (int i = 0; i < 20; i++)
+				{
+					float mid = (free + blocked) / 2f;
+					if (own.Overlaps(from + (next - from) * mid, hit)) blocked = mid; else free = mid;
+				}
+				go.transform.position = from + (next - from) * free;
 				body.velocity = Vector3.zero;
 				if (hit == body.touching) continue;
 				body.touching = hit;
