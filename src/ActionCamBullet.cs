@@ -94,7 +94,7 @@ public class ActionCamBullet : MonoBehaviour {
 		distanceCovered = distanceCovered + Vector3.Distance (currentPos, prevPos);
 
 		//Lerp Time to the slowest speed after the first 5 meters
-		if (distanceCovered >= bulletFirstDist && !(enableLerping)) {
+		if (distanceCovered >= bulletFirstDist && !(enableLerping) && !(stopBulletEff)) {
 			// Multiplies the 1/15 slow-down by 20, so from a start scale of 1 this is about 1.33,
 			// where the lerp down to 0.33 begins.
 			Time.timeScale = Time.timeScale * 20f;

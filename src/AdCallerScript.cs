@@ -31,12 +31,15 @@ public class AdCallerScript : MonoBehaviour {
 
 	public void displayLaunchAd(){
 		if (launchAd == true) {
-			PlayerPrefs.SetInt ("Load", 2);
+			PlayerPrefs.SetInt ("Load", 1);
 			Debug.Log ("Calling the launch ad");
 		}
 	}
 
 	public void RequestBanner() {
+		if (bannerView != null) {
+			bannerView.Destroy ();
+		}
 		bannerView = new BannerView (PlayerPrefs.GetString ("AdmobBanner"), AdSize.Banner, intendedAdPosition);
 		AdRequest request = new AdRequest.Builder ().Build ();
 		bannerView.LoadAd (request);

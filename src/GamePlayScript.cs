@@ -54,7 +54,7 @@ public class GamePlayScript : MonoBehaviour
 	// Update is called once per frame
 	void Update () 
 	{
-		if(Input.GetKeyDown(KeyCode.A))
+		if(Debug.isDebugBuild && Input.GetKeyDown(KeyCode.A))
 		{
 			isLevelClear = true; //For Debugging
 			isGamePlay = false;

@@ -63,6 +63,7 @@ public class Score : MonoBehaviour {
 		// gives 76.
 		guiSkin.customStyles[15].fontSize = Screen.width*40/1000;
 		previousscore = 0;
+		bestScore = PlayerPrefs.GetInt("bestscore");
 
 		// Scene 1 starts from zero, and later scenes continue from "Sscore", which is saved when a
 		// timer runs out. After a restart the static score is kept as it is.

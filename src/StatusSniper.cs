@@ -118,9 +118,12 @@ public class StatusSniper : MonoBehaviour
         {
             return;
         }
-        // Any call while hp is above zero runs the death sequence before damage is subtracted.
-        playDeathAnimation();
         hp -= damage;
+        // The death sequence runs once, on the hit that takes hp to zero.
+        if (hp <= 0)
+        {
+            playDeathAnimation();
+        }
     }
 
     public void Dead(int index)

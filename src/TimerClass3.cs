@@ -75,10 +75,9 @@ public class TimerClass3 : MonoBehaviour
 			PlayerPrefs.SetInt("GameOver", 1);
 			displayAD = true;
 		}
-		// Only an exact count of 6 sets nex; a count that jumps past 6 in one frame never triggers
-		// the win.
+		// A count of 6 or more sets nex, until the next-objective screen shows.
 		enemyLength = Score.kills;
-		if (enemyLength == 6)
+		if (enemyLength >= 6 && !level_second)
 		{
 			print ("LevelClear");
 			nex = true;
@@ -91,7 +90,7 @@ public class TimerClass3 : MonoBehaviour
 		seconds = (int)myTimer % 60;
 		fraction = (int) (myTimer * 100) % 100;
 		
-		if (Input.GetKey(KeyCode.Z))
+		if (Input.GetKeyDown(KeyCode.Z))
 		{
 			// Z saves a numbered screenshot at twice the screen resolution; i keeps earlier files
 			// from being overwritten.
@@ -129,11 +128,12 @@ public class TimerClass3 : MonoBehaviour
 						GUI.Label (new Rect (Screen.width * 0.23f, Screen.height * 0.0375f, Screen.width * 3, Screen.height * 3), textTime, guiSkin.customStyles [15]);
 				}
 
-		// Invoke is queued again on every GUI event while min is set, so abc clears it about three
-		// seconds after the first call.
+		// Invoke is queued once while min is set, so abc clears it about three seconds after the
+		// first call.
 		if (min) {
 			GUI.Label (new Rect (Screen.width * 0.3f, Screen.height * 0.25f, Screen.width * 20, Screen.height * 20), "4 Seconds Added", guiSkin.customStyles [15]);	
-			Invoke("abc",3);
+			if (!IsInvoking("abc"))
+				Invoke("abc",3);
 		}
 
 		// Winning here is driven by nex alone, not by Status5.died.

@@ -77,9 +77,9 @@ public class TimerClass4 : MonoBehaviour
 		enemyLength = Score.kills;
 
 
-		// This is an exact match, so a kill count that skips past 8 never sets nex. Once set, nex
-		// stays true until the next-objective screen clears it.
-		if (enemyLength == 8) 
+		// A count of 8 or more sets nex. Once set, nex stays true until the next-objective screen
+		// clears it.
+		if (enemyLength >= 8 && !level_second) 
 		{
 			print("LevelClear");
 			nex = true;
@@ -97,7 +97,7 @@ public class TimerClass4 : MonoBehaviour
 		seconds = (int) myTimer % 60;
 		fraction = (int) (myTimer * 100) % 100;
         // Get input for screenshot.
-        if (Input.GetKey(KeyCode.Z))
+        if (Input.GetKeyDown(KeyCode.Z))
         {
             Application.CaptureScreenshot("ScreenShot" + i + ".png", 2);
             i++;
@@ -130,7 +130,8 @@ public class TimerClass4 : MonoBehaviour
 		if(min) 
 		{
 			GUI.Label (new Rect(Screen.width * 0.4f,Screen.height * 0.3f, Screen.width * 20, Screen.height * 20), "4 Seconds Added", guiSkin.customStyles[15]);
-			Invoke("abc",3f);
+			if (!IsInvoking("abc"))
+				Invoke("abc",3f);
 		}
 		
 	

@@ -74,8 +74,8 @@ public class TimerClass5 : MonoBehaviour
 		enemyLength = Score.kills;
 
 
-		// This is an exact match against 10, so a kill count that skips past it never sets nex.
-		if (enemyLength == 10) 
+		// A count of 10 or more sets nex, until the next-objective screen shows.
+		if (enemyLength >= 10 && !level_second) 
 		{			
 			print ("LevelClear");
 			nex=true;			
@@ -91,7 +91,7 @@ public class TimerClass5 : MonoBehaviour
 		seconds = (int) myTimer % 60;
 		fraction = (int) (myTimer * 100) % 100;
         // Get input for screenshot.
-        if (Input.GetKey(KeyCode.Z))
+        if (Input.GetKeyDown(KeyCode.Z))
         {
             Application.CaptureScreenshot("ScreenShot" + i + ".png", 2);
             i++;
@@ -124,7 +124,8 @@ public class TimerClass5 : MonoBehaviour
 		if(min) 
 		{
 			GUI.Label (new Rect(Screen.width * 0.3f,Screen.height * 0.25f, Screen.width * 20, Screen.height * 20), "4 Seconds Added", guiSkin.customStyles[15]);
-			Invoke("abc",3f);
+			if (!IsInvoking("abc"))
+				Invoke("abc",3f);
 		}
 		
 	

@@ -70,8 +70,8 @@ public class TimerClass7 : MonoBehaviour {
 			displayAD = true;
 		}
 		enemyLength = Score.kills;
-		// Clear fires only while Score.kills equals exactly 14.
-		if (enemyLength == 14){
+		// Clear fires once Score.kills reaches 14, until the next-objective screen shows.
+		if (enemyLength >= 14 && !level_second){
 			print ("LevelClear");
 			nex = true;
 		}
@@ -82,9 +82,9 @@ public class TimerClass7 : MonoBehaviour {
 		minutes = (int) myTimer / 60;
 		seconds = (int) myTimer % 60 ;
 		fraction = (int) (myTimer * 100) % 100;
-		// GetKey holds true every frame the key is down, so holding Z writes one numbered file per
-		// frame at twice screen size.
-		if (Input.GetKey (KeyCode.Z)) {
+		// GetKeyDown is true on the frame Z goes down, so each press writes one numbered file at
+		// twice screen size.
+		if (Input.GetKeyDown (KeyCode.Z)) {
 			Application.CaptureScreenshot("ScreenShot"+i+".png",2);
 			i++;
 		}
@@ -99,8 +99,7 @@ public class TimerClass7 : MonoBehaviour {
 		startnow=true;
 	}
 	/// <summary>
-	/// OnGUI can run several times per frame, so each write, SetActive and Invoke below repeats per
-	/// call.
+	/// OnGUI can run several times per frame, so each write and SetActive below repeats per call.
 	/// </summary>
 	void OnGUI()
 	{
@@ -112,9 +111,9 @@ public class TimerClass7 : MonoBehaviour {
 
 		if (min == true) {
 			GUI.Label (new Rect (Screen.width * 0.3f,Screen.height * 0.25f,Screen.width *20f, Screen.height * 20f)," 2 Seconds Added",guiSkin.customStyles[15]);
-			// Queued on every call while min is true; the first one to fire clears it about 3
-			// seconds later.
-			Invoke ("abc", 3);
+			// Queued once while min is true; it clears min about 3 seconds later.
+			if (!IsInvoking ("abc"))
+				Invoke ("abc", 3);
 		}
 				
 		if (nex == true) {

@@ -70,8 +70,8 @@ public class TimerClass8 : MonoBehaviour {
 			displayAD = true;
 		}
 		enemyLength = Score.kills;
-		// Clear fires only while Score.kills equals exactly 16.
-		if (enemyLength == 16){
+		// Clear fires once Score.kills reaches 16, until the next-objective screen shows.
+		if (enemyLength >= 16 && !level_second){
 			nex = true;
 		}
 		// No countdown while paused or after the fail branch has set GameOver_bool.
@@ -81,9 +81,9 @@ public class TimerClass8 : MonoBehaviour {
 		minutes = (int) myTimer / 60;
 		seconds = (int) myTimer % 60 ;
 		fraction = (int) (myTimer * 100) % 100;
-		// GetKey is true each frame Z is held, so one numbered screenshot at twice screen size is
-		// written per frame.
-		if (Input.GetKey (KeyCode.Z)) {
+		// GetKeyDown is true on the frame Z goes down, so one numbered screenshot at twice screen
+		// size is written per press.
+		if (Input.GetKeyDown (KeyCode.Z)) {
 			Application.CaptureScreenshot("ScreenShot"+i+".png",2);
 			i++;
 		}
@@ -98,7 +98,7 @@ public class TimerClass8 : MonoBehaviour {
 		startnow=true;
 	}
 	/// <summary>
-	/// OnGUI may run more than once per frame, so the writes and Invokes below repeat per call.
+	/// OnGUI may run more than once per frame, so the writes below repeat per call.
 	/// </summary>
 	void OnGUI()
 	{
@@ -110,9 +110,9 @@ public class TimerClass8 : MonoBehaviour {
 		
 		if (min == true) {
 			GUI.Label (new Rect (Screen.width * 0.3f,Screen.height * 0.25f,Screen.width *20f, Screen.height * 20f)," 2 Seconds Added",guiSkin.customStyles[15]);
-			// Queued on every call while min is true; the first to fire clears it after about 3
-			// seconds.
-			Invoke ("abc", 3);
+			// Queued once while min is true; it clears min after about 3 seconds.
+			if (!IsInvoking ("abc"))
+				Invoke ("abc", 3);
 		}
 		
 		if (nex == true) {

@@ -71,8 +71,8 @@ public class TimerClass9 : MonoBehaviour {
 			displayAD = true;
 		}
 		enemyLength = Score.kills;
-		// Clear fires only while Score.kills equals exactly 30.
-		if (enemyLength == 30){
+		// Clear fires once Score.kills reaches 30, until the next-objective screen shows.
+		if (enemyLength >= 30 && !level_second){
 			print ("LevelClear");
 			nex = true;
 		}
@@ -83,9 +83,9 @@ public class TimerClass9 : MonoBehaviour {
         minutes = (int) myTimer / 60;
 		seconds = (int) myTimer % 60 ;
 		fraction = (int) (myTimer * 100) % 100;
-		// GetKey repeats every frame Z is held, writing one numbered file per frame at twice
+		// GetKeyDown is true on the frame Z goes down, writing one numbered file per press at twice
 		// screen size.
-		if (Input.GetKey (KeyCode.Z)) {
+		if (Input.GetKeyDown (KeyCode.Z)) {
 			Application.CaptureScreenshot("ScreenShot"+i+".png",2);
 			i++;
 		}
@@ -112,9 +112,9 @@ public class TimerClass9 : MonoBehaviour {
 		
 		if (min == true) {
 			GUI.Label (new Rect (Screen.width * 0.3f,Screen.height * 0.25f,Screen.width *20f, Screen.height * 20f)," 2 Seconds Added",guiSkin.customStyles[15]);
-			// Queued on each call while min is true; the first to fire clears it about 3 seconds
-			// later.
-			Invoke ("abc", 3);
+			// Queued once while min is true; it clears min about 3 seconds later.
+			if (!IsInvoking ("abc"))
+				Invoke ("abc", 3);
 		}
 		
 		if (nex == true) {

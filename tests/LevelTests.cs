@@ -28,8 +28,10 @@ public class LevelTests
 		Assert.True(Play.Said("Hunt down 3 deer"));
 
 		Play.Tap(0.5f, 0.5f);
-		Play.Key(KeyCode.A);
-		Assert.True(Play.Drew("LevelClearTex"));
+		Play.Kill("Deer0");
+		Play.Kill("Guard0");
+		Play.Kill("Guard1");
+		Assert.True(Play.Until(() => Play.Drew("LevelClearTex"), 10f));
 		Play.Click("36");
 		Assert.Equal(3, PlayerPrefs.GetInt("LevelSel3"));
 		Assert.Equal(3, Application.loadedLevel);

@@ -127,6 +127,8 @@ public class MenuTests
 	{
 		Play.Start(0);
 		Assert.True(Play.Logged("Admob: showing banner "));
+		Assert.True(Play.Logged("Admob: showing interstitial "));
+		Host.Log.Clear();
 		Play.Click("1");
 		Assert.True(Play.Logged("Admob: showing interstitial "));
 
@@ -180,7 +182,8 @@ public class MenuTests
 		Play.Start(10);
 		Assert.True(Play.Logged("Analytics: screen Level 10"));
 		Play.Tap(0.5f, 0.5f);
-		Play.Key(KeyCode.A);
+		Play.Find<GamePlayScript>("GamePlayObject").currentDeerToKill = 0;
+		Play.Wait(5f);
 		Play.Click("37");
 		Assert.True(Play.Logged("Analytics: event Deer Sniper Hunter 2015 / In-App Promotion / Deer Hunter 2016 / 1"));
 		Assert.Equal("https://play.google.com/store/apps/details?id=com.example.deerhunt2016", Host.OpenedURLs.Last());

@@ -71,6 +71,19 @@ public class ShootingTests
 		}
 		Assert.Equal(3, Score.kills);
 		Assert.Equal(300, Score.score);
+
+		var tough = Play.Find<StatusSniper>("Deer3");
+		tough.hp = 200;
+		tough.GetComponent<Enemy>().enabled = false;
+		Transform head = tough.transform.Find("Head");
+		foreach (bool killed in new[] { false, true })
+		{
+			Vector3 side = head.position + new Vector3(3f, 0f, 0f);
+			Object.Instantiate(bullet, side, Quaternion.LookRotation(head.position - side));
+			Play.Wait(0.5f);
+			Assert.Equal(killed, tough.isDead);
+		}
+		Assert.Equal(4, Score.kills);
 	}
 
 	[Fact]

@@ -71,6 +71,13 @@ public class TimerTests
 		Play.Wait(0.1f);
 		Assert.True(Play.Drew("missioncomplete"));
 		Assert.Equal(1, PlayerPrefs.GetInt("Level4Completed"));
+		ClickTimerButton(0.65f);
+		Assert.True(Play.Drew("objective_level2"));
+		Assert.False(Play.Drew("missioncomplete"));
+		ClickTimerButton(0.65f);
+		Play.Wait(2.1f);
+		Assert.Equal(5, PlayerPrefs.GetInt("LevelSel5"));
+		Assert.Equal(5, Application.loadedLevel);
 	}
 
 	[Fact]

@@ -242,6 +242,8 @@ namespace UnityEngine
 
 		public void CancelInvoke(string methodName) { invokes.RemoveAll(i => i.method == methodName); }
 
+		public bool IsInvoking(string methodName) { return invokes.Exists(i => i.method == methodName); }
+
 		public Coroutine StartCoroutine(IEnumerator routine)
 		{
 			if (Engine.Step(this, routine)) coroutines.Add(routine);
