@@ -102,8 +102,7 @@ public class Menucomplete : MonoBehaviour {
 		if (isLoadScreen) {
 			GUI.DrawTexture(new Rect (0, 0, Screen.width, Screen.height), loadingScreen);
 			// Font size tracks screen height, for example 1080 px tall gives 162.
-			int val = (int)(Screen.height*0.15f);
-			guiSkin.customStyles [39].fontSize = val;
+			guiSkin.customStyles [39].fontSize = (int)(Screen.height*0.15f);
 			GUI.Label(new Rect (Screen.width * 0.35f, Screen.height * 0.85f,0,0), "LOADING", guiSkin.customStyles [39]);
 		} 
 		else {
@@ -266,7 +265,7 @@ public class Menucomplete : MonoBehaviour {
 				if (GUI.Button (new Rect (Screen.width * 0.4f, Screen.height * 0.6f, Screen.width * 0.26f, Screen.height * 0.11f), string.Empty, guiSkin.customStyles [8])) {
 					// The method is looked up by name after 2 seconds, so renaming it breaks the
 					// load without a compile error. Each click schedules its own call.
-					Invoke ("asp", 2);
+					Invoke ("LoadLevel1", 2);
 				}
 				if (GUI.Button (new Rect (Screen.width * 0.4f, Screen.height * 0.73f, Screen.width * 0.26f, Screen.height * 0.11f), string.Empty, guiSkin.customStyles [9])) {
 					// Back clears this panel's flag and returns to the main menu, not the level
@@ -282,7 +281,7 @@ public class Menucomplete : MonoBehaviour {
 				GUI.DrawTexture (new Rect (Screen.width * 0.31f, Screen.height * 0.05f, Screen.width * 0.42f, Screen.height * 0.9f), objective);
 				GUI.DrawTexture (new Rect (Screen.width * 0.33f, Screen.height * 0.40f, Screen.width * 0.3f, Screen.height * 0.04f), objective2);
 				if (GUI.Button (new Rect (Screen.width * 0.4f, Screen.height * 0.6f, Screen.width * 0.26f, Screen.height * 0.11f), string.Empty, guiSkin.customStyles [8])) {
-					Invoke ("asd", 2);
+					Invoke ("LoadLevel2", 2);
 				}
 				if (GUI.Button (new Rect (Screen.width * 0.4f, Screen.height * 0.73f, Screen.width * 0.26f, Screen.height * 0.11f), string.Empty, guiSkin.customStyles [9])) {
 					level = false;
@@ -295,7 +294,7 @@ public class Menucomplete : MonoBehaviour {
 				GUI.DrawTexture (new Rect (Screen.width * 0.31f, Screen.height * 0.05f, Screen.width * 0.42f, Screen.height * 0.9f), objective);
 				GUI.DrawTexture (new Rect (Screen.width * 0.33f, Screen.height * 0.40f, Screen.width * 0.3f, Screen.height * 0.04f), objective3);
 				if (GUI.Button (new Rect (Screen.width * 0.4f, Screen.height * 0.6f, Screen.width * 0.26f, Screen.height * 0.11f), string.Empty, guiSkin.customStyles [8])) {
-					Invoke ("asd1", 2);
+					Invoke ("LoadLevel3", 2);
 				}
 				if (GUI.Button (new Rect (Screen.width * 0.4f, Screen.height * 0.73f, Screen.width * 0.26f, Screen.height * 0.11f), string.Empty, guiSkin.customStyles [9])) {
 					level = false;
@@ -308,7 +307,7 @@ public class Menucomplete : MonoBehaviour {
 				GUI.DrawTexture (new Rect (Screen.width * 0.31f, Screen.height * 0.05f, Screen.width * 0.42f, Screen.height * 0.9f), objective);
 				GUI.DrawTexture (new Rect (Screen.width * 0.33f, Screen.height * 0.40f, Screen.width * 0.30f, Screen.height * 0.04f), objective4);
 				if (GUI.Button (new Rect (Screen.width * 0.4f, Screen.height * 0.6f, Screen.width * 0.26f, Screen.height * 0.11f), string.Empty, guiSkin.customStyles [8])) {
-					Invoke ("asd2", 2);
+					Invoke ("LoadLevel4", 2);
 				}
 				if (GUI.Button (new Rect (Screen.width * 0.4f, Screen.height * 0.73f, Screen.width * 0.26f, Screen.height * 0.11f), string.Empty, guiSkin.customStyles [9])) {
 					level = false;
@@ -321,7 +320,7 @@ public class Menucomplete : MonoBehaviour {
 				GUI.DrawTexture (new Rect (Screen.width * 0.31f, Screen.height * 0.05f, Screen.width * 0.42f, Screen.height * 0.9f), objective);
 				GUI.DrawTexture (new Rect (Screen.width * 0.33f, Screen.height * 0.40f, Screen.width * 0.30f, Screen.height * 0.04f), objective5);
 				if (GUI.Button (new Rect (Screen.width * 0.4f, Screen.height * 0.6f, Screen.width * 0.26f, Screen.height * 0.11f), string.Empty, guiSkin.customStyles [8])) {
-					Invoke ("asd3", 2);
+					Invoke ("LoadLevel5", 2);
 				}
 				if (GUI.Button (new Rect (Screen.width * 0.4f, Screen.height * 0.73f, Screen.width * 0.26f, Screen.height * 0.11f), string.Empty, guiSkin.customStyles [9])) {
 					level = false;
@@ -334,7 +333,7 @@ public class Menucomplete : MonoBehaviour {
 				GUI.DrawTexture (new Rect (Screen.width * 0.31f, Screen.height * 0.05f, Screen.width * 0.42f, Screen.height * 0.9f), objective);
 				GUI.DrawTexture (new Rect (Screen.width * 0.33f, Screen.height * 0.40f, Screen.width * 0.30f, Screen.height * 0.04f), objective6);
 				if (GUI.Button (new Rect (Screen.width * 0.4f, Screen.height * 0.6f, Screen.width * 0.26f, Screen.height * 0.11f), string.Empty, guiSkin.customStyles [8])) {
-					Invoke ("asd4", 2);
+					Invoke ("LoadLevel6", 2);
 				}
 				if (GUI.Button (new Rect (Screen.width * 0.4f, Screen.height * 0.73f, Screen.width * 0.26f, Screen.height * 0.11f), string.Empty, guiSkin.customStyles [9])) {
 					level = false;
@@ -347,7 +346,7 @@ public class Menucomplete : MonoBehaviour {
 				GUI.DrawTexture (new Rect (Screen.width * 0.31f, Screen.height * 0.05f, Screen.width * 0.42f, Screen.height * 0.9f),objective);
 				GUI.DrawTexture (new Rect (Screen.width * 0.33f, Screen.height * 0.40f, Screen.width * 0.30f, Screen.height * 0.04f), objective7);
 				if (GUI.Button (new Rect (Screen.width * 0.4f, Screen.height * 0.6f, Screen.width * 0.26f, Screen.height * 0.11f), string.Empty, guiSkin.customStyles [8])) {
-					Invoke ("asd5", 2);
+					Invoke ("LoadLevel7", 2);
 				}
 				if (GUI.Button (new Rect (Screen.width * 0.4f, Screen.height * 0.73f, Screen.width * 0.26f, Screen.height * 0.11f), string.Empty, guiSkin.customStyles [9])) {
 					level = false;
@@ -360,7 +359,7 @@ public class Menucomplete : MonoBehaviour {
 				GUI.DrawTexture (new Rect (Screen.width * 0.31f, Screen.height * 0.05f, Screen.width * 0.42f, Screen.height * 0.9f), objective);
 				GUI.DrawTexture (new Rect (Screen.width * 0.33f, Screen.height * 0.40f, Screen.width * 0.30f, Screen.height * 0.04f), objective8);
 				if (GUI.Button (new Rect (Screen.width * 0.4f, Screen.height * 0.6f, Screen.width * 0.26f, Screen.height * 0.11f), string.Empty, guiSkin.customStyles [8])) {
-					Invoke ("asd6", 2);
+					Invoke ("LoadLevel8", 2);
 				}
 				if (GUI.Button (new Rect (Screen.width * 0.4f, Screen.height * 0.73f, Screen.width * 0.26f, Screen.height * 0.11f), string.Empty, guiSkin.customStyles [9])) {
 					level = false;
@@ -373,7 +372,7 @@ public class Menucomplete : MonoBehaviour {
 				GUI.DrawTexture (new Rect (Screen.width * 0.31f, Screen.height * 0.05f, Screen.width * 0.42f, Screen.height * 0.9f), objective);
 				GUI.DrawTexture (new Rect (Screen.width * 0.33f, Screen.height * 0.40f, Screen.width * 0.30f, Screen.height * 0.04f), objective9);
 				if (GUI.Button (new Rect (Screen.width * 0.4f, Screen.height * 0.6f, Screen.width * 0.26f, Screen.height * 0.11f), string.Empty, guiSkin.customStyles [8])) {
-					Invoke ("asd7", 2);
+					Invoke ("LoadLevel9", 2);
 				}
 				if (GUI.Button (new Rect (Screen.width * 0.4f, Screen.height * 0.73f, Screen.width * 0.26f, Screen.height * 0.11f), string.Empty, guiSkin.customStyles [9])) {
 					level = false;
@@ -386,7 +385,7 @@ public class Menucomplete : MonoBehaviour {
 				GUI.DrawTexture (new Rect (Screen.width * 0.31f, Screen.height * 0.05f, Screen.width * 0.42f, Screen.height * 0.9f), objective);
 				GUI.DrawTexture (new Rect (Screen.width * 0.33f, Screen.height * 0.40f, Screen.width * 0.30f, Screen.height * 0.04f), objective10);
 				if (GUI.Button (new Rect (Screen.width * 0.4f, Screen.height * 0.6f, Screen.width * 0.26f, Screen.height * 0.11f), string.Empty, guiSkin.customStyles [8])) {
-					Invoke ("asd8", 2);
+					Invoke ("LoadLevel10", 2);
 				}
 				if (GUI.Button (new Rect (Screen.width * 0.4f, Screen.height * 0.73f, Screen.width * 0.26f, Screen.height * 0.11f), string.Empty, guiSkin.customStyles [9])) {
 					level = false;
@@ -519,67 +518,66 @@ public class Menucomplete : MonoBehaviour {
 
 	}
 	/// <summary>
-	/// Scene loaders called by Invoke from the objective panels. asp loads scene 1, asd loads 2,
-	/// and asdN loads N+2. Load runs first so the next GUI pass draws the loading screen instead of
-	/// the menu. A scene object named "AdCallerObject" with an AdCallerScript must exist. Otherwise
+	/// Scene loaders called by Invoke from the objective panels. LoadLevelN loads scene N. Load runs
+	/// first so the next GUI pass draws the loading screen instead of the menu. A scene object named "AdCallerObject" with an AdCallerScript must exist. Otherwise
 	/// Find or GetComponent yields null, the call throws, and the level never loads while the
 	/// loading screen stays up.
 	/// </summary>
-	void asp()
+	void LoadLevel1()
 	{
 		Load ();
 		GameObject.Find ("AdCallerObject").GetComponent<AdCallerScript>().destroyBanner();
 		Application.LoadLevel (1);
 	}
-	void asd()
+	void LoadLevel2()
 	{
 		Load ();
 		GameObject.Find ("AdCallerObject").GetComponent<AdCallerScript>().destroyBanner();
 		Application.LoadLevel (2);
 	}
-	void asd1()
+	void LoadLevel3()
 	{
 		Load ();
 		GameObject.Find ("AdCallerObject").GetComponent<AdCallerScript>().destroyBanner();
 		Application.LoadLevel (3);
 	}
-	void asd2()
+	void LoadLevel4()
 	{
 		Load ();
 		GameObject.Find ("AdCallerObject").GetComponent<AdCallerScript>().destroyBanner();
 		Application.LoadLevel (4);
 	}
-	void asd3()
+	void LoadLevel5()
 	{
 		Load ();
 		GameObject.Find ("AdCallerObject").GetComponent<AdCallerScript>().destroyBanner();
 		Application.LoadLevel (5);
 	}
-	void asd4()
+	void LoadLevel6()
 	{
 		Load ();
 		GameObject.Find ("AdCallerObject").GetComponent<AdCallerScript>().destroyBanner();
 		Application.LoadLevel (6);
 	}
-	void asd5()
+	void LoadLevel7()
 	{
 		Load ();
 		GameObject.Find ("AdCallerObject").GetComponent<AdCallerScript>().destroyBanner();
 		Application.LoadLevel (7);
 	}
-	void asd6()
+	void LoadLevel8()
 	{
 		Load ();
 		GameObject.Find ("AdCallerObject").GetComponent<AdCallerScript>().destroyBanner();
 		Application.LoadLevel (8);
 	}
-	void asd7()
+	void LoadLevel9()
 	{
 		Load ();
 		GameObject.Find ("AdCallerObject").GetComponent<AdCallerScript>().destroyBanner();
 		Application.LoadLevel (9);
 	}
-	void asd8()
+	void LoadLevel10()
 	{
 		Load ();
 		GameObject.Find ("AdCallerObject").GetComponent<AdCallerScript>().destroyBanner();
