@@ -7,8 +7,8 @@ using UnityEngine;
 public class Score : MonoBehaviour {
 
 	public static int score;
-	public static bool isPausee;
-	public static bool haha;
+	public static bool isPaused;
+	public static bool showPauseButton;
 	public Texture pas;
 	public Texture scoree;
 	public Texture best;
@@ -47,14 +47,14 @@ public class Score : MonoBehaviour {
 
 	void Start()
 	{
-		isPausee = false;
+		isPaused = false;
 		alphaCol = 1f;
 		Time.timeScale = 1.0f;
 		// Keeps the physics step at 0.02 s scaled by timeScale, which is 0.02 s here at scale 1.
 		Time.fixedDeltaTime = 0.02f * Time.timeScale;
 		valUp = false;
 		displayRewardNot = false;
-		haha = true;
+		showPauseButton = true;
 		GameObject.Find("Player").GetComponent<FPSInputController> ().enabled = true;
 
 
@@ -141,16 +141,16 @@ public class Score : MonoBehaviour {
 	
 	void OnGUI()
 	{
-		if(isPausee == false)
+		if(isPaused == false)
 		{
-			if(haha == true)
+			if(showPauseButton == true)
 			{
-				// Escape also pauses. The button is drawn only while haha is true, and the timer
-				// sets it false on game over.
+				// Escape also pauses. The button is drawn only while showPauseButton is true, and the
+				// timer sets it false on game over.
 				if (GUI.Button (new Rect (Screen.width*0.01f  ,Screen.height*0.03f ,Screen.width*0.1f ,Screen.height*0.15f), string.Empty , guiSkin.customStyles[31])  ||	 Input.GetKeyDown(KeyCode.Escape))
 				{
 					PlayerPrefs.SetInt ("Pause", 1);
-					isPausee = true;
+					isPaused = true;
 				}
 			}
 
@@ -198,19 +198,19 @@ public class Score : MonoBehaviour {
 		}
 		
 		
-		if(isPausee == true)
+		if(isPaused == true)
 		{
 			GUI.DrawTexture (new Rect (Screen.width*0.3f ,Screen.height*0.13f ,Screen.width*0.4f ,Screen.height*0.8f), pas);
 
 			if (GUI.Button (new Rect (Screen.width*0.37f ,Screen.height*0.51f ,Screen.width*0.26f ,Screen.height*0.11f), string.Empty, guiSkin.customStyles[10]) || Input.GetKeyDown(KeyCode.R))
 			{
 				// The restart runs two seconds after the press, not at once.
-				Invoke ( "Slow", 2f);
+				Invoke ( "Restart", 2f);
 			}
 
 			if (GUI.Button (new Rect (Screen.width*0.37f ,Screen.height*0.37f ,Screen.width*0.26f ,Screen.height*0.11f), string.Empty, guiSkin.customStyles[30])  ||	 Input.GetKeyDown(KeyCode.E))
 			{
-				isPausee = false;
+				isPaused = false;
 			}
 
 			if (GUI.Button (new Rect (Screen.width*0.37f ,Screen.height*0.66f ,Screen.width*0.26f ,Screen.height*0.11f), string.Empty, guiSkin.customStyles[9])  ||	 Input.GetKeyDown(KeyCode.M))
@@ -230,7 +230,7 @@ public class Score : MonoBehaviour {
 	/// <summary>
 	/// Sets this scene's restart flag and then reloads the scene.
 	/// </summary>
-	void Slow()
+	void Restart()
 	{
 		if( Application.loadedLevel == 2)
 			{
@@ -270,7 +270,7 @@ public class Score : MonoBehaviour {
 			}
 
 		Application.LoadLevel(Application.loadedLevel);
-		Invoke ( "Slow", 2f);
+		Invoke ( "Restart", 2f);
 		Application.LoadLevel(Application.loadedLevel);
 
 	}

@@ -75,7 +75,7 @@ public class TimerClass : MonoBehaviour {
 		}
 
 		// The countdown stops while paused and after game over.
-		if (Score.isPausee == false  && GameOver_bool == false)
+		if (Score.isPaused == false  && GameOver_bool == false)
 			{
 			myTimer -= Time.deltaTime;
 			}
@@ -159,7 +159,7 @@ public class TimerClass : MonoBehaviour {
 		// A zero timer makes Score save the score and update the best score.
 		myTimer = 0;
 		PlayerPrefs.SetInt ("GameOver", 0);
-		Score.haha = false;
+		Score.showPauseButton = false;
 
 		cam.SetActive(true);
 		player.SetActive (false);

@@ -72,7 +72,7 @@ public class TimerClass1 : MonoBehaviour
 		}
 		// The clock stops while paused or after failure, so the failure branch keeps myTimer
 		// pinned at 0.
-		if (Score.isPausee == false && GameOver_bool == false)
+		if (Score.isPaused == false && GameOver_bool == false)
 			myTimer-=Time.deltaTime;
 		
 		// Worked example: myTimer 12.345 gives 00:12:34; fraction is hundredths, not frames.
@@ -135,7 +135,7 @@ public class TimerClass1 : MonoBehaviour
 		// Failure needs the goal unmet; setting Status5.died to 3 through the reward video moves
 		// the screen to the win branch on the next GUI pass.
 		if (myTimer <= 0 && Status5.died !=3) {
-			Score.haha = false;	
+			Score.showPauseButton = false;	
 			PlayerPrefs.SetInt("GameOver", 0);
 			GameOver_bool = true;
 			Score.gameOver = true;

@@ -66,7 +66,7 @@ public class TimerClass2 : MonoBehaviour
 			PlayerPrefs.SetInt("GameOver", 1);
 			displayAD = true;
 		}
-		if (Score.isPausee == false && GameOver_bool == false)
+		if (Score.isPaused == false && GameOver_bool == false)
 			myTimer-=Time.deltaTime;
 		
 		// Example: myTimer 49.5 shows 00:49:50.
@@ -128,7 +128,7 @@ public class TimerClass2 : MonoBehaviour
 		
 		// Any value of died other than 4 counts as unfinished once time runs out.
 		if (myTimer <= 0 && Status5.died != 4) {
-			Score.haha = false;	
+			Score.showPauseButton = false;	
 			PlayerPrefs.SetInt("GameOver", 0);
 			GameOver_bool = true;
 			Score.gameOver = true;

@@ -83,7 +83,7 @@ public class TimerClass3 : MonoBehaviour
 			nex = true;
 		}
 	// Frozen while paused or after failure.
-	if (Score.isPausee == false && GameOver_bool == false)
+	if (Score.isPaused == false && GameOver_bool == false)
 			myTimer-=Time.deltaTime;
 		
 		minutes = (int)myTimer / 60;
@@ -177,7 +177,7 @@ public class TimerClass3 : MonoBehaviour
 			{
 				go.GetComponentInChildren<AudioListener>().enabled = false;
 			}
-			Score.haha = false;	
+			Score.showPauseButton = false;	
 			PlayerPrefs.SetInt("GameOver", 0);
 			cam.SetActive(true);
 			player.SetActive(false);

@@ -88,7 +88,7 @@ public class TimerClass4 : MonoBehaviour
 
 		// Pausing or a game over freezes the clock. A win does not, so OnGUI keeps putting it back
 		// to 1 to hold it above zero.
-		if(!Score.isPausee && !GameOver_bool)
+		if(!Score.isPaused && !GameOver_bool)
 			myTimer -= Time.deltaTime;
 
 		// With myTimer at 59.37 this gives 00:59:37. The cast applies before the division, so
@@ -176,7 +176,7 @@ public class TimerClass4 : MonoBehaviour
 			GameObject gameObj = GameObject.FindGameObjectWithTag("Player_Bullet_Gun");
 			if(gameObj!=null)
 				gameObj.GetComponentInChildren<AudioListener>().enabled = false;
-			Score.haha=false;
+			Score.showPauseButton=false;
 			PlayerPrefs.SetInt("GameOver",0);
 			cam.SetActive(true);
 			player.SetActive (false);

@@ -84,7 +84,7 @@ public class TimerClass6 : MonoBehaviour
 		
 		// Pausing or a game over freezes the clock. A win does not, so the win branch keeps
 		// putting it back to 1.
-		if(!Score.isPausee && !GameOver_bool)
+		if(!Score.isPaused && !GameOver_bool)
 			myTimer -= Time.deltaTime;
 		
 		minutes = (int) myTimer / 60;
@@ -168,7 +168,7 @@ public class TimerClass6 : MonoBehaviour
 			GameObject gameObj = GameObject.FindGameObjectWithTag("Player_Bullet_Gun");
 			if(gameObj!=null)
 				gameObj.GetComponentInChildren<AudioListener>().enabled = false;
-			Score.haha=false;
+			Score.showPauseButton=false;
 			cam.SetActive (true);
 			player.SetActive (false);
 			GUI.DrawTexture(new Rect(Screen.width * 0.31f,Screen.height * 0.05f,Screen.width * 0.42f,Screen.height * 0.9f),levelfail);

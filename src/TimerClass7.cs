@@ -76,7 +76,7 @@ public class TimerClass7 : MonoBehaviour {
 			nex = true;
 		}
 		// Counting stops while paused and once the fail branch has set GameOver_bool.
-		if(!Score.isPausee && GameOver_bool == false)
+		if(!Score.isPaused && GameOver_bool == false)
 		myTimer -= Time.deltaTime;
 		// The cast binds before the division, so whole seconds are split: 85.37 shows as 01:25:37.
 		minutes = (int) myTimer / 60;
@@ -151,7 +151,7 @@ public class TimerClass7 : MonoBehaviour {
 				BulletGun.GetComponentInChildren<AudioListener> ().enabled = false;
 			}
 			PlayerPrefs.SetInt ("GameOver",0);
-			Score.haha = false;
+			Score.showPauseButton = false;
 			cam.SetActive (true);
 			player.SetActive (false);
 			GUI.DrawTexture (new Rect (Screen.width * 0.31f, Screen.height * 0.05f, Screen.width * 0.42f, Screen.height * 0.9f), levelfail);

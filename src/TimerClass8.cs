@@ -75,7 +75,7 @@ public class TimerClass8 : MonoBehaviour {
 			nex = true;
 		}
 		// No countdown while paused or after the fail branch has set GameOver_bool.
-		if(!Score.isPausee && GameOver_bool == false)
+		if(!Score.isPaused && GameOver_bool == false)
 			myTimer -= Time.deltaTime;
 		// The cast applies before dividing: 95.42 shows as 01:35:42.
 		minutes = (int) myTimer / 60;
@@ -142,7 +142,7 @@ public class TimerClass8 : MonoBehaviour {
 			myTimer = 0;
             isInMyTimer = false;
 			PlayerPrefs.SetInt ("GameOver",0);
-			Score.haha = false;
+			Score.showPauseButton = false;
             GameOver_bool = true;           
 			Score.gameOver = true;
 			GameObject BulletGun = GameObject.FindGameObjectWithTag ("Player_Bullet_Gun"); 

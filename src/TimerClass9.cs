@@ -76,8 +76,8 @@ public class TimerClass9 : MonoBehaviour {
 			print ("LevelClear");
 			nex = true;
 		}
-        // The countdown pauses with Score.isPausee and stops for good once GameOver_bool is set.
-        if (!Score.isPausee && GameOver_bool == false)
+        // The countdown pauses with Score.isPaused and stops for good once GameOver_bool is set.
+        if (!Score.isPaused && GameOver_bool == false)
             myTimer -= Time.deltaTime;
         // The cast binds before the division: 100.0 shows as 01:40:00, and 59.99 as 00:59:99.
         minutes = (int) myTimer / 60;
@@ -145,7 +145,7 @@ public class TimerClass9 : MonoBehaviour {
             myTimer = 0;
             isInMyTimer = false;
             PlayerPrefs.SetInt("GameOver", 0);
-			Score.haha = false;
+			Score.showPauseButton = false;
 			GameOver_bool = true;
 			Score.gameOver = true;
 			GameObject BulletGun = GameObject.FindGameObjectWithTag ("Player_Bullet_Gun"); 
