@@ -8,7 +8,7 @@ public class TimerClass3 : MonoBehaviour
 {
 	public static bool levelRestart;
 	public GameObject player;
-	public static int enemyLength;
+	public static int kills;
 	public static float myTimer;
 	public Texture timerframe;
 	public bool isGameOver;
@@ -47,7 +47,7 @@ public class TimerClass3 : MonoBehaviour
 			GoogleAnalyticsV3.instance.LogScreen ("Level 4");
 
 		levelRestart = false;
-		enemyLength = 0;
+		kills = 0;
 		next=true;
 		isInMyTimer = true;
 		
@@ -65,7 +65,7 @@ public class TimerClass3 : MonoBehaviour
 			
 		}
 	}
-	public static bool min;
+	public static bool showSecondsAdded;
 	public int i;
 	
 	void Update()
@@ -76,8 +76,8 @@ public class TimerClass3 : MonoBehaviour
 			displayAD = true;
 		}
 		// A count of 6 or more sets nex, until the next-objective screen shows.
-		enemyLength = Score.kills;
-		if (enemyLength >= 6 && !level_second)
+		kills = Score.kills;
+		if (kills >= 6 && !level_second)
 		{
 			print ("LevelClear");
 			nex = true;
@@ -99,9 +99,9 @@ public class TimerClass3 : MonoBehaviour
 		}
 	}
 	
-	void abc()
+	void hideSecondsAdded()
 	{
-		min=false;
+		showSecondsAdded=false;
 	}
 	
 	void dead()
@@ -128,12 +128,12 @@ public class TimerClass3 : MonoBehaviour
 						GUI.Label (new Rect (Screen.width * 0.23f, Screen.height * 0.0375f, Screen.width * 3, Screen.height * 3), textTime, guiSkin.customStyles [15]);
 				}
 
-		// Invoke is queued once while min is set, so abc clears it about three seconds after the
-		// first call.
-		if (min) {
+		// Invoke is queued once while showSecondsAdded is set, so hideSecondsAdded clears it about
+		// three seconds after the first call.
+		if (showSecondsAdded) {
 			GUI.Label (new Rect (Screen.width * 0.3f, Screen.height * 0.25f, Screen.width * 20, Screen.height * 20), "4 Seconds Added", guiSkin.customStyles [15]);	
-			if (!IsInvoking("abc"))
-				Invoke("abc",3);
+			if (!IsInvoking("hideSecondsAdded"))
+				Invoke("hideSecondsAdded",3);
 		}
 
 		// Winning here is driven by nex alone, not by Status5.died.

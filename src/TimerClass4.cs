@@ -8,7 +8,7 @@ public class TimerClass4 : MonoBehaviour
 {
 	public static bool levelRestart;
 	public GameObject player;
-	public static int enemyLength;
+	public static int kills;
 	public bool next = true;
 	public static float myTimer;
 	public Texture timerframe;
@@ -31,7 +31,7 @@ public class TimerClass4 : MonoBehaviour
 	public Texture objective_level2;
 	public Texture objective2;
 	public bool nex;
-	public static bool min;
+	public static bool showSecondsAdded;
 
 	public static bool LevelClear=true;
 	public static bool Death_Ad = true;
@@ -47,7 +47,7 @@ public class TimerClass4 : MonoBehaviour
 			GoogleAnalyticsV3.instance.LogScreen ("Level 5");
 
 		levelRestart = false;
-		enemyLength = 0;
+		kills = 0;
 		isInMyTimer = true;
 		next = true;
 		player.SetActive (true);
@@ -74,12 +74,12 @@ public class TimerClass4 : MonoBehaviour
 			displayAD = true;
 		}
 
-		enemyLength = Score.kills;
+		kills = Score.kills;
 
 
 		// A count of 8 or more sets nex. Once set, nex stays true until the next-objective screen
 		// clears it.
-		if (enemyLength >= 8 && !level_second) 
+		if (kills >= 8 && !level_second) 
 		{
 			print("LevelClear");
 			nex = true;
@@ -127,11 +127,11 @@ public class TimerClass4 : MonoBehaviour
 	
 		}
 
-		if(min) 
+		if(showSecondsAdded) 
 		{
 			GUI.Label (new Rect(Screen.width * 0.4f,Screen.height * 0.3f, Screen.width * 20, Screen.height * 20), "4 Seconds Added", guiSkin.customStyles[15]);
-			if (!IsInvoking("abc"))
-				Invoke("abc",3f);
+			if (!IsInvoking("hideSecondsAdded"))
+				Invoke("hideSecondsAdded",3f);
 		}
 		
 	
@@ -235,9 +235,9 @@ public class TimerClass4 : MonoBehaviour
 			}
 		}
 	}
-	void abc()
+	void hideSecondsAdded()
 	{
-		min = false;
+		showSecondsAdded = false;
 	}
 	void load()
 	{	

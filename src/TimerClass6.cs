@@ -7,7 +7,7 @@ public class TimerClass6 : MonoBehaviour
 {
 	public static bool levelRestart;
 	public GameObject player;
-	public static int enemyLength;
+	public static int kills;
 	public bool next = true;
 	public static float myTimer;
 	public Texture timerframe;
@@ -30,7 +30,7 @@ public class TimerClass6 : MonoBehaviour
 	public Texture objective_level2;
 	public Texture objective2;
 	public bool nex;
-	public static bool min;
+	public static bool showSecondsAdded;
 
 	public static bool LevelClear=true;
 	public static bool Death_Ad = true;
@@ -45,7 +45,7 @@ public class TimerClass6 : MonoBehaviour
 		if(GoogleAnalyticsV3.instance)
 			GoogleAnalyticsV3.instance.LogScreen ("Level 7");
 		levelRestart = false;
-		enemyLength = 0;
+		kills = 0;
 		isInMyTimer = true;
 		next = true;
 		player.SetActive (true);
@@ -71,11 +71,11 @@ public class TimerClass6 : MonoBehaviour
 			displayAD = true;
 		}
 
-		enemyLength = Score.kills;
+		kills = Score.kills;
 
 
 		// A count of 12 or more sets nex, until the next-objective screen shows.
-		if (enemyLength >= 12 && !level_second) 
+		if (kills >= 12 && !level_second) 
 		{
 			print("LevelClear");
 			nex = true;
@@ -121,11 +121,11 @@ public class TimerClass6 : MonoBehaviour
 	
 		}
 
-		if(min) 
+		if(showSecondsAdded) 
 		{
 			GUI.Label (new Rect(Screen.width * 0.3f,Screen.height * 0.25f, Screen.width * 20, Screen.height * 20), "4 Seconds Added", guiSkin.customStyles[15]);
-			if (!IsInvoking("abc"))
-				Invoke("abc",3f);
+			if (!IsInvoking("hideSecondsAdded"))
+				Invoke("hideSecondsAdded",3f);
 		}
 		
 	
@@ -223,9 +223,9 @@ public class TimerClass6 : MonoBehaviour
 			}
 		}
 	}
-	void abc()
+	void hideSecondsAdded()
 	{
-		min = false;
+		showSecondsAdded = false;
 	}
 	void load()
 	{	

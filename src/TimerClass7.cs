@@ -8,7 +8,7 @@ public class TimerClass7 : MonoBehaviour {
 	public GameObject player;
 	public static bool LevelClear = true;
 	public static bool Death_Ad = true;
-	public static int enemyLength = 0;
+	public static int kills = 0;
 	public static float myTimer;
 	public Texture timerframe;
 	public bool isGameOver = false;
@@ -32,7 +32,7 @@ public class TimerClass7 : MonoBehaviour {
 	public Texture objective_level2;
 	public Texture objective2;
 	public bool nex;
-	public static bool min;
+	public static bool showSecondsAdded;
 
 	public static bool MissionComplete_bool;
 	public static bool GameOver_bool;
@@ -48,7 +48,7 @@ public class TimerClass7 : MonoBehaviour {
 			GoogleAnalyticsV3.instance.LogScreen("Level 8");
 		}
 		levelRestart = false;
-		enemyLength = 0;
+		kills = 0;
 		isInMyTimer = true;
 		next = true;
 		player.SetActive (true);
@@ -69,9 +69,9 @@ public class TimerClass7 : MonoBehaviour {
 			PlayerPrefs.SetInt ("GameOver", 1);
 			displayAD = true;
 		}
-		enemyLength = Score.kills;
+		kills = Score.kills;
 		// Clear fires once Score.kills reaches 14, until the next-objective screen shows.
-		if (enemyLength >= 14 && !level_second){
+		if (kills >= 14 && !level_second){
 			print ("LevelClear");
 			nex = true;
 		}
@@ -109,11 +109,11 @@ public class TimerClass7 : MonoBehaviour {
 			GUI.Label (new Rect (Screen.width * 0.23f, Screen.height * 0.0375f, Screen.width * 3f, Screen.height * 3f), textTime, guiSkin.customStyles [15]);
 		}
 
-		if (min == true) {
+		if (showSecondsAdded == true) {
 			GUI.Label (new Rect (Screen.width * 0.3f,Screen.height * 0.25f,Screen.width *20f, Screen.height * 20f)," 2 Seconds Added",guiSkin.customStyles[15]);
-			// Queued once while min is true; it clears min about 3 seconds later.
-			if (!IsInvoking ("abc"))
-				Invoke ("abc", 3);
+			// Queued once while showSecondsAdded is true; it clears the flag about 3 seconds later.
+			if (!IsInvoking ("hideSecondsAdded"))
+				Invoke ("hideSecondsAdded", 3);
 		}
 				
 		if (nex == true) {
@@ -193,8 +193,8 @@ public class TimerClass7 : MonoBehaviour {
 			}
 		}
 	}
-void abc(){
-		min = false;
+void hideSecondsAdded(){
+		showSecondsAdded = false;
 }
 	void load(){
 // Records stage 9 as selectable, then loads the next scene in build order.
