@@ -10,7 +10,7 @@ public class StatusSniper : MonoBehaviour
 
     public AudioClip[] hitsound;
 
-    private Vector3 velositydamage;
+    private Vector3 velocityDamage;
 
     public GameObject prefab;
 
@@ -91,7 +91,7 @@ public class StatusSniper : MonoBehaviour
         playingHitAnim = false;
     }
 
-    public void ApplyDamage(int damage, Vector3 velosity)
+    public void ApplyDamage(int damage, Vector3 velocity)
     {
         // Once hp reaches zero, further hits are ignored, so death runs only once on this path.
         if (hp <= 0)
@@ -100,7 +100,7 @@ public class StatusSniper : MonoBehaviour
             return;
         }
         hp -= damage;
-        velositydamage = velosity;
+        velocityDamage = velocity;
         playHitAnimation();
         // Damage lands before the check, so the hit that crosses zero also triggers the hit
         // animation.
@@ -112,7 +112,7 @@ public class StatusSniper : MonoBehaviour
         }
     }
 
-    public void ApplyDamage(int damage, Vector3 velosity, int deadIndex)
+    public void ApplyDamage(int damage, Vector3 velocity, int deadIndex)
     {
         if (hp <= 0)
         {
@@ -135,7 +135,7 @@ public class StatusSniper : MonoBehaviour
             CopyTransformsRecurse(transform, body);
             if (body.GetComponent<RagdollForce>() != null)
             {
-                body.GetComponent<RagdollForce>().startingVelocity = velositydamage;
+                body.GetComponent<RagdollForce>().startingVelocity = velocityDamage;
             }
             Destroy(gameObject);
         }
