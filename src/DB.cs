@@ -83,13 +83,10 @@ public class DB : MonoBehaviour {
 		// kept; defaults only fill missing keys.
 		if (www.error == null) {
 			// Split the data into strings of valid parameters
-			string dataString = string.Empty;
-			dataString = www.text;
-			string[] splitDataString = null;
 			// Fields 0 to 4 fill onLoad, onPause, onGameOver, onLevelClear and onRewardVideo in
 			// that order. "1,2,3,0,6" gives Admob, Heyzap Interstitial, Chartboost Interstitial,
 			// none, Chartboost Reward. Fewer than five fields throws before the buttons are shown.
-			splitDataString = dataString.Split (',');
+			string[] splitDataString = www.text.Split (',');
 
 			// Parse all the AD values separately
 			PlayerPrefs.SetString ("onLoad", splitDataString [onLoadPlace]);

@@ -18,7 +18,7 @@ public class FPSInputController : MonoBehaviour
     public  static bool  slider;
     public  static float TouchSensMult = 0.05f;
 
-    private Gun   GEnable;
+    private Gun   gun;
 
     public GUITexture ShootTex                =   null;
     public GUITexture ZoomTex                 =   null;
@@ -30,7 +30,7 @@ public class FPSInputController : MonoBehaviour
     {
         gameManagerScript    =  GameObject.Find("GamePlayObject").GetComponent<GamePlayScript>();
 
-        GEnable             = FindObjectOfType(typeof(Gun)) as Gun;
+        gun                 = FindObjectOfType(typeof(Gun)) as Gun;
 
         switch (PlayerPrefs.GetInt("Sensitivity"))
         {
@@ -74,7 +74,7 @@ public class FPSInputController : MonoBehaviour
             Vector2 move = touchMove.OnTouchDirection(false);
             FPSmotor.Move(new Vector3(move.x, 0.0f, move.y));
 
-            FPSmotor.Jump((Input.GetButton("Jump")) ? true : false);
+            FPSmotor.Jump(Input.GetButton("Jump"));
 
             if (touchShoot.OnTouchPress())
             {
@@ -104,9 +104,8 @@ public class FPSInputController : MonoBehaviour
         GUI.depth = 1;
         if (!gameManagerScript.isPause)
         {
-            if ((GEnable.Zooming) && (NormalCamera.camera.enabled))
+            if ((gun.Zooming) && (NormalCamera.camera.enabled))
             {
-                float x = Screen.height * 1.8f;
                 // The scope is drawn as a square as wide as the screen and shifted up by half the
                 // width-height difference so it stays vertically centred. For example, at
                 // 1920x1080 the rect is at y = -420 with size 1920.

@@ -124,9 +124,7 @@ public class GamePlayScript : MonoBehaviour
 		if(isLoadScreen)
 		{
 			GUI.DrawTexture(new Rect(0,0,Screen.width,Screen.height),LoadScreen);
-			float varTextSize = (0.15f * Screen.height);
-			int iTextSize = (int)varTextSize;
-			guiSkin.customStyles[39].fontSize = iTextSize;
+			guiSkin.customStyles[39].fontSize = (int)(0.15f * Screen.height);
 			GUI.Label(new Rect(Screen.width * 0.35f,Screen.height * 0.85f ,0,0),"LOADING",guiSkin.customStyles[39]);
 		}
 		else if(isGamePlay)
