@@ -1,5 +1,4 @@
 using UnityEngine; 
-using GoogleMobileAds.Api;
 
 /// <summary>
 /// Runs one level. Only one screen draws per GUI pass, chosen by the flag order in OnGUI, so a

@@ -1,7 +1,5 @@
 using UnityEngine;
-using UnityEngine.SocialPlatforms;
 using GooglePlayGames;
-using UnityEngine.UI;
 
 /// <summary>
 /// Main menu driven entirely from OnGUI. Boolean flags pick the screen: first is the main menu,

@@ -35,9 +35,3 @@ namespace UnityEngine
 		public static void ShowLeaderboardUI() { Debug.Log("Social: ShowLeaderboardUI"); }
 	}
 }
-
-namespace UnityEngine.UI
-{
-	/// <summary>Stand-in: the menu names this namespace and uses none of its types.</summary>
-	internal static class Namespace { }
-}
