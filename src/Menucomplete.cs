@@ -3,7 +3,7 @@ using GooglePlayGames;
 
 /// <summary>
 /// Main menu driven entirely from OnGUI. Boolean flags pick the screen: first is the main menu,
-/// level is the level grid, start..start9 are objective panels, isQuit1 is the quit dialog and
+/// level is the level grid, start..start9 are objective panels, isQuit is the quit dialog and
 /// isLoadScreen is the loading screen. Each panel sets first to false on every pass it draws, which
 /// keeps the main menu hidden.
 /// </summary>
@@ -11,7 +11,7 @@ public class Menucomplete : MonoBehaviour {
 	/// <summary>
 	/// Static, so it outlives scene loads and is shared by every instance of this menu.
 	/// </summary>
-	public static bool isQuit1 = false;
+	public static bool isQuit = false;
     public AudioSource music;
     public bool sound_disable = true;
 	public bool music_disable = true;
@@ -107,9 +107,9 @@ public class Menucomplete : MonoBehaviour {
 			// Escape opens the quit dialog from any screen. The other flags keep their values, so
 			// choosing No returns to the same screen.
 			if (Input.GetKeyDown (KeyCode.Escape)) {
-				isQuit1 = true;
+				isQuit = true;
 			}
-			if (isQuit1 == false) {
+			if (isQuit == false) {
 				if (first == true) {
 					GUI.DrawTexture (new Rect (Screen.width * 0.0f, Screen.height * 0.00f, Screen.width, Screen.height), BG);
 					// Swapping the skin's default button style only affects buttons drawn without
@@ -239,14 +239,14 @@ public class Menucomplete : MonoBehaviour {
 			}
 			// Drawn after the main-menu block, and it returns early, so the objective panels and
 			// level grid are not drawn while the dialog is open.
-			if (isQuit1 == true) {
+			if (isQuit == true) {
 				GUI.DrawTexture (new Rect (Screen.width * 0.3f, Screen.height * 0.1f, Screen.width * 0.4f, Screen.height * 0.8f), Quit);
 				if (GUI.Button (new Rect (Screen.width * 0.37f, Screen.height * 0.40f, Screen.width * 0.26f, Screen.height * 0.11f), string.Empty, guiSkin.customStyles [13])) {
 					Application.Quit ();
 				}
 
 				if (GUI.Button (new Rect (Screen.width * 0.37f, Screen.height * 0.57f, Screen.width * 0.26f, Screen.height * 0.11f), string.Empty, guiSkin.customStyles [12])) {
-					isQuit1 = false;
+					isQuit = false;
 				}
 				GUI.skin.button = play;
 				GUILayout.Button (p);

@@ -101,7 +101,7 @@ public class TimerClass1 : MonoBehaviour
 
 				if (isInMyTimer) {
 						GUI.DrawTexture (new Rect (Screen.width * 0.1f, Screen.height * 0.04f, Screen.width * 0.3f, Screen.height * 0.06f), time);
-						textTime = System.String.Format ("{0:00}:{1:00}:{2:00}", minutes, seconds, fraction);
+						textTime = string.Format ("{0:00}:{1:00}:{2:00}", minutes, seconds, fraction);
 						GUI.Label (new Rect (Screen.width * 0.23f, Screen.height * 0.0375f, Screen.width * 3, Screen.height * 3), textTime, guiSkin.customStyles [15]);
 				}
 

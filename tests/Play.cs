@@ -21,7 +21,7 @@ static class Play
 	public static void Start(int level, Action<int> builder = null)
 	{
 		PlayerPrefs.DeleteAll();
-		Menucomplete.isQuit1 = false;
+		Menucomplete.isQuit = false;
 		Status5.died = 0;
 		FPSInputController.attack = false;
 		Host.Start(builder ?? Scenes.Build, 0);
