@@ -517,9 +517,9 @@ public class Menucomplete : MonoBehaviour {
 	}
 	/// <summary>
 	/// Scene loaders called by Invoke from the objective panels. LoadLevelN loads scene N. Load runs
-	/// first so the next GUI pass draws the loading screen instead of the menu. A scene object named "AdCallerObject" with an AdCallerScript must exist. Otherwise
-	/// Find or GetComponent yields null, the call throws, and the level never loads while the
-	/// loading screen stays up.
+	/// first so the next GUI pass draws the loading screen instead of the menu. A scene object named
+	/// "AdCallerObject" with an AdCallerScript must exist. Otherwise Find or GetComponent yields
+	/// null, the call throws, and the level never loads while the loading screen stays up.
 	/// </summary>
 	void LoadLevel1()
 	{
